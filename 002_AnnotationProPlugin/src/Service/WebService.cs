@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using AnnotationPro.Plugin.Model;
+using CsQuery;
+
+namespace AnnotationPro.Plugin.Service
+{
+    public class WebService
+    {
+        private const string PLUGINS_URL = "https://plugin-catalog.example/plugins";
+        private const string PATTERN_FILE_NAME = @"^https://plugin-catalog\.example/.+/(.+)-(\d+\.\d+)\.(.+)\.zip$";
+
+        public WebService()
+        {
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+        }
+
+        public string LoadWebContent(string url)
+        {
+            using (WebClient webClient = new WebClient())
+            {
+                webClient.Encoding = Encoding.UTF8;
+                string content = webClient.DownloadString(url);
+                return content;
+            }
+        }
+
+        public List<PluginManagerItem> GetAllPlugins()
+        {
+            string content = LoadWebContent(PLUGINS_URL);
+
+            List<PluginManagerItem> pluginInfos = ParsePluginsInfoFromContent(content);
+            return pluginInfos;
+        }
+
+        private List<PluginManagerItem> ParsePluginsInfoFromContent(string content)
+        {
+            List<PluginManagerItem> pluginInfos = new List<PluginManagerItem>();
+            CQ pluginTable = ((CQ)content)["figure.plugin-list table tr"];
+            int index = 0;
+            foreach (IDomObject pluginRow in pluginTable)
+            {
+                if (index == 0)
+                {
+                    // is header row, ignore it
+                    index++;
+                    continue;
+                }
+                PluginManagerItem pluginInfo = ParsePluginInfo(pluginRow);
+                pluginInfos.Add(pluginInfo);
+                index++;
+            }
+            return pluginInfos;
+        }
+
+        private PluginManagerItem ParsePluginInfo(IDomObject pluginRow)
+        {
+            var columns = pluginRow.ChildElements.ToList();
+
+            string title = PlainText(columns[0].InnerText);
+            string description = PlainText(columns[1].InnerText);
+            string filePath = PlainText(columns[3].FirstChild.Attributes["href"]);
+
+            string version = string.Empty;
+            string id = string.Empty;
+            Match match = Regex.Match(filePath, PATTERN_FILE_NAME);
+            if (match.Success)
+            {
+                version = match.Groups[2].Value;
+                id = match.Groups[3].Value;
+            }
+
+            return new PluginManagerItem()
+            {
+                Id = id,
+                Title = title,
+                Description = description,
+                Version = version,
+                FilePath = filePath,
+            };
+        }
+
+        private string PlainText(string html)
+        {
+            return Regex.Replace(WebUtility.HtmlDecode(html), "<.*?>", string.Empty).Trim();
+        }
+
+        public void DownloadFile(string sourceUrl, string destinationPath)
+        {
+            using (WebClient webClient = new WebClient())
+            {
+                webClient.DownloadFile(sourceUrl, destinationPath);
+            }
+        }
+    }
+}

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+using AnnotationPro.Logic;
+using AnnotationPro.Shared;
+using System.Diagnostics;
+
+namespace AnnotationPro.Presentation
+{
+	partial class AutoSegmentationServer
+	{
+		// Public Static Methods **************************************
+
+		public static List<string> LoadSegmentationModuleNames()
+		{
+			List<string> result = new List<string>();
+
+			foreach (string directory in Directory.GetDirectories(Utils.SegmentationModulesPath))
+			{
+				result.Add(new DirectoryInfo(directory).Name);
+			}
+
+			return result;
+		}
+
+		public static List<SegmentationModuleObject> LoadSegmentationModules()
+		{
+			SegmentationModuleCollection result = new SegmentationModuleCollection();
+			result.LoadAll();
+			return result;
+		}
+
+		// Public Methods **********************************************
+
+		public SegmentCollection SegmentateUsingExternalModule(SegmentationModuleObject segmentationModule, SegmentationMode mode, int samplerate, IProgress<SegmentateProgressModel> progress)
+		{
+			string modulePath = segmentationModule.ModulePath;
+			string errorsFile = Path.Combine(modulePath, "errors.txt");
+
+			// Remove the previous run's errors.txt, since its presence after this run is what
+			// marks the run as failed.
+			if (File.Exists(errorsFile))
+			{
+				File.Delete(errorsFile);
+			}
+
+			SegmentCollection result;
+
+			using (Process process = new Process())
+			{
+				// Make the process
+				process.StartInfo.WorkingDirectory = modulePath;
+
+				if (!segmentationModule.ShowConsoleWindow)
+				{
+					process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+				}
+
+				// Used when the mode matches no branch; an unknown mode is only reported, not
+				// rejected.
+				string executableFileName = "segmentate.bat";
+
+				// Select the correct exe
+				if (mode == SegmentationMode.Phrases)
+				{
+					executableFileName = segmentationModule.PhrasesExecuteCommand;
+				}
+				else if (mode == SegmentationMode.Words)
+				{
+					executableFileName = segmentationModule.WordsExecuteCommand;
+				}
+				else if (mode == SegmentationMode.Syllables)
+				{
+					executableFileName = segmentationModule.SyllablesExecuteCommand;
+				}
+				else if (mode == SegmentationMode.Phonemes)
+				{
+					executableFileName = segmentationModule.PhonemesExecuteCommand;
+				}
+				else
+				{
+					Utils.Info("Unknown segmentation mode:" + mode.ToString());
+				}
+
+				process.StartInfo.FileName = Path.Combine(modulePath, executableFileName);
+				process.StartInfo.Arguments = GetCustomParamsFromModule(segmentationModule);
+
+				process.StartInfo.UseShellExecute = false;
+				process.StartInfo.RedirectStandardOutput = true;
+				process.StartInfo.RedirectStandardError = true;
+				process.StartInfo.CreateNoWindow = true;
+
+				process.Start();
+
+				// ReadToEnd returns only once the module closes standard output, so this reports
+				// all output in one call, and error text is read only after that. Neither stream
+				// is read when progress is null.
+				while(progress != null && !(process.StandardOutput.EndOfStream)) {
+					progress.Report(new SegmentateProgressModel() { IsOutput = true, Output = process.StandardOutput.ReadToEnd() });
+				}
+				while (progress != null && !(process.StandardError.EndOfStream)) {
+					progress.Report(new SegmentateProgressModel() { IsError = true, Error = process.StandardError.ReadToEnd() });
+				}
+
+
+				// Timeout is in milliseconds; a module still running then is killed, and whatever
+				// files it left are read below.
+				process.WaitForExit(segmentationModule.Timeout);
+				if (!process.HasExited)
+				{
+					process.Kill();
+				}
+			}
+
+			result = new SegmentCollection();
+
+			// Any errors.txt means failure: its lines go to the module log and an empty collection
+			// is returned.
+			if (File.Exists(errorsFile))
+			{
+				string[] errors = File.ReadAllLines(errorsFile);
+
+				foreach (string error in errors)
+				{
+					segmentationModule.Log.AppendLine(error);
+				}
+				return result;
+			}
+
+			string outputFile = Path.Combine(modulePath, "output.csv");
+
+			if (!File.Exists(outputFile))
+			{
+				segmentationModule.Log.AppendLine("ERROR: Output file (output.csv) not found.");
+				return result;
+			}
+
+			string[] lines = File.ReadAllLines(outputFile);
+
+			foreach (string line in lines)
+			{
+				string[] p = line.Split('\t');
+
+				// Each line must be tab-separated start, duration and label, with times in
+				// seconds. Parsing uses the current culture, and a line with fewer than three
+				// fields throws.
+				var i = new { start = float.Parse(p[0].Trim()), duration = float.Parse(p[1].Trim()), label = p[2] };
+
+				SegmentObject s = new SegmentObject();
+				// Seconds become sample positions: start 1.5 at 16000 Hz gives 24000.
+				s.Start = i.start * samplerate;
+				s.Duration = i.duration * samplerate;
+				s.Label = i.label;
+
+				result.Add(s);
+			}
+
+			return result;
+		}
+
+		private string GetCustomParamsFromModule(SegmentationModuleObject segmentationModule)
+		{
+			List<string> args = new List<string>();
+			args.Add(GetCustomParamFromModule(segmentationModule.Param1));
+			args.Add(GetCustomParamFromModule(segmentationModule.Param2));
+			args.Add(GetCustomParamFromModule(segmentationModule.Param3));
+			// Empty parameters leave extra spaces that Trim removes only at the ends: "", "x=1",
+			// "" gives "x=1".
+			return string.Join(" ", args).Trim();
+		}
+
+		private string GetCustomParamFromModule(SegmentationParam param)
+		{
+			if (param == null || string.IsNullOrEmpty(param.Value))
+			{
+				return string.Empty;
+			}
+			else
+			{
+				return param.Param + "=" + param.Value;
+			}
+		}
+
+		public SegmentationModuleObject LoadModule(string moduleName)
+		{
+			return SegmentationModuleObject.Load(Path.Combine(Utils.SegmentationModulesPath, moduleName));
+		}
+	}
+}
