@@ -8,7 +8,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using AnnotationPro.Data;
 using AnnotationPro.Shared;
-using AnnotationPro.Shared.EventHandlers;
+using static AnnotationPro.Shared.EventHandlers;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Text.RegularExpressions;
 using AnnotationPro.Logic.ImportExport.BVH;

@@ -8,7 +8,7 @@ using AnnotationPro.Shared;
 namespace AnnotationPro.Logic
 {
     /// <summary>
-    /// Wraps a Shared.Wave with NAudio playback and recording, a playback timer that reports the
+    /// Wraps a Wave with NAudio playback and recording, a playback timer that reports the
     /// cursor, and the modified flag with its save prompt.
     /// </summary>
     public class Audio : System.ComponentModel.Component
@@ -197,7 +197,7 @@ namespace AnnotationPro.Logic
         /// </summary>
         public static int ReadWaveSamplesCount(string audioFilePath)
         {
-            Wave wave = new Shared.Wave();
+            Wave wave = new Wave();
             wave.Open(audioFilePath);
             return wave.SamplesCount;
         }

@@ -7,5 +7,7 @@ public enum SegmentationOutput
 {
 	Insert,
 	Layer,
-	Overwrite
+	Overwrite,
+	NewLayer,
+	SelectedLayer
 }

@@ -1,6 +1,6 @@
 using AnnotationPro.Logic;
 using AnnotationPro.Shared;
-using AnnotationPro.Shared.EventHandlers;
+using static AnnotationPro.Shared.EventHandlers;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

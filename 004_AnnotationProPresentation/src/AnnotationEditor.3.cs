@@ -4,7 +4,7 @@ namespace AnnotationPro.Presentation
 
     using AnnotationPro.Logic;
     using AnnotationPro.Shared;
-    using AnnotationPro.Shared.EventHandlers;
+    using static AnnotationPro.Shared.EventHandlers;
     using AnnotationPro.Statistics;
     using System;
     using System.Collections.Generic;

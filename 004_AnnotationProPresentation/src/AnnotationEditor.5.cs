@@ -6,7 +6,7 @@ using System.ComponentModel;
 using AnnotationPro.Logic;
 using AnnotationPro.Statistics;
 using AnnotationPro.Shared;
-using AnnotationPro.Shared.EventHandlers;
+using static AnnotationPro.Shared.EventHandlers;
 
 namespace AnnotationPro.Presentation
 {

@@ -3,7 +3,7 @@ namespace AnnotationPro.Presentation
     using AnnotationPro.Logic;
     using AnnotationPro.Logic.DetectSound;
     using AnnotationPro.Shared;
-    using AnnotationPro.Shared.EventHandlers;
+    using static AnnotationPro.Shared.EventHandlers;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using AnnotationPro.Shared.EventHandlers;
+using static AnnotationPro.Shared.EventHandlers;
 
 namespace AnnotationPro.Presentation
 {

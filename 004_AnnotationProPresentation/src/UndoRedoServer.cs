@@ -1,5 +1,5 @@
 using AnnotationPro.Logic;
-using AnnotationPro.Shared.EventHandlers;
+using static AnnotationPro.Shared.EventHandlers;
 using System;
 using System.Collections.Generic;
 

@@ -5,7 +5,7 @@ namespace AnnotationPro.Presentation
     using System.Windows.Forms;
 
     using AnnotationPro.Logic;
-    using AnnotationPro.Shared.EventHandlers;
+    using static AnnotationPro.Shared.EventHandlers;
 
     /// <summary>
     /// Shows the video for the loaded recording, either embedded and tied to the data server's

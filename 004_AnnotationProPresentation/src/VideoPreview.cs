@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using AnnotationPro.Logic;
-using AnnotationPro.Shared.EventHandlers;
+using static AnnotationPro.Shared.EventHandlers;
 
 namespace AnnotationPro.Presentation
 {

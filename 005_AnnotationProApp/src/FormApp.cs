@@ -1,6 +1,6 @@
 using AnnotationPro.Presentation;
 using AnnotationPro.Shared;
-using AnnotationPro.Shared.EventHandlers;
+using static AnnotationPro.Shared.EventHandlers;
 using Microsoft.Win32;
 using System;
 using System.CodeDom.Compiler;
