@@ -1018,7 +1018,7 @@ namespace AnnotationPro.Logic
                         {
                             if (currentSegment == referenceSegment)
                                 continue;
-                            if (currentSegment.Start == referenceSegment.Start && currentSegment.End == currentSegment.End)
+                            if (currentSegment.Start == referenceSegment.Start && currentSegment.End == referenceSegment.End)
                             {
                                 currentSegment.Group = newGroup;
                                 groupApplied = true;
@@ -1218,6 +1218,7 @@ namespace AnnotationPro.Logic
                     if (layerSegment == segment)
                     {
                         layer.Segments.Remove(layerSegment);
+                        this.IsModified = true;
                         return;
                     }
                 }
@@ -1869,6 +1870,8 @@ namespace AnnotationPro.Logic
 						Start = (float)segmentRow.Start,
 						Duration = (float)segmentRow.Duration,
 						IsSelected = segmentRow.IsSelected,
+						Feature = segmentRow.Feature,
+						Language = segmentRow.Language,
 						Group = segmentRow.Group,
 						Name = segmentRow.Name,
 						Parameter1 = segmentRow.Parameter1,
@@ -2633,7 +2636,7 @@ namespace AnnotationPro.Logic
                     continue;
 
 
-                float time = float.Parse(arr[0]) * samplerate;
+                float time = float.Parse(arr[0], System.Globalization.CultureInfo.InvariantCulture) * samplerate;
                 string value = arr[1];
 
                 // Each point's segment is stretched to the next point's time. Undefined points are
@@ -2702,7 +2705,7 @@ namespace AnnotationPro.Logic
                     continue;
 
 
-                float time = float.Parse(arr[0]) * samplerate;
+                float time = float.Parse(arr[0], System.Globalization.CultureInfo.InvariantCulture) * samplerate;
                 string f1 = arr[1];
                 string f2 = arr[2];
                 string f3 = arr[3];
@@ -2845,7 +2848,7 @@ namespace AnnotationPro.Logic
 
         public LayerCollection ImportLayersFromXRA(string fileName, int samplerate)
         {
-            XraReader reader = new ImportExport.XRA.XraReader(fileName, this.Samplerate);
+            XraReader reader = new ImportExport.XRA.XraReader(fileName, samplerate);
             return reader.Read();
         }
 

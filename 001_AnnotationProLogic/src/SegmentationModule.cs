@@ -87,7 +87,7 @@ namespace AnnotationPro.Logic
         {
             var jsonPath = Path.Combine(modulePath, CONFIG_FILE_NAME);
             if (!File.Exists(jsonPath))
-                throw new FormatException("Module has incorrect structure. Missing config.xml file.");
+                throw new FormatException("Module has incorrect structure. Missing config.json file.");
 
             var json = File.ReadAllText(jsonPath);
             var module =  JsonConvert.DeserializeObject<SegmentationModuleObject>(json);

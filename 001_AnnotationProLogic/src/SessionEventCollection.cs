@@ -53,6 +53,7 @@ namespace AnnotationPro.Logic
             {
                SessionEventObject sessionEvent = new SessionEventObject();
                sessionEvent.Id = dataSetRow.Id;
+               sessionEvent.Date = dataSetRow.Date;
                sessionEvent.Name = dataSetRow.Name;
                sessionEvent.Param1 = dataSetRow.Param1;
                sessionEvent.Param2 = dataSetRow.Param2;

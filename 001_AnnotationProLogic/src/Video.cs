@@ -271,8 +271,7 @@ namespace AnnotationPro.Logic
                     dataLength = (int)Math.Min((long)length, Math.Max(0L, stream.Length - position));
                     data = new byte[DataLength];
 
-                    // Reading starts 4 bytes past the chunk body start.
-                    stream.Position = position + 4;
+                    stream.Position = position;
                     stream.Read(data, 0, data.Length);
 
                     foundDataChunk = true;

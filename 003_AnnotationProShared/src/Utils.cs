@@ -663,10 +663,9 @@ namespace AnnotationPro.Shared
             Uri folderUri = new Uri(folder);
             string relative = System.Uri.UnescapeDataString(
                                 folderUri.MakeRelativeUri(pathUri).ToString().Replace('/', Path.DirectorySeparatorChar));
-            // Prepends a backslash separator directly, regardless of the platform separator.
             if (withCurrentFolderDot)
             {
-                relative = ".\\" + relative;
+                relative = "." + Path.DirectorySeparatorChar + relative;
             }
             return relative;
         }

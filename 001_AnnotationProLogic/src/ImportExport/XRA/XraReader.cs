@@ -54,13 +54,13 @@ namespace AnnotationPro.Logic.ImportExport.XRA {
 			// Interval start.
 			var interval = annotation.Element("Location").Element("Interval");
 			if (interval != null) {
-				segment.Start = float.Parse(interval.Element("Begin").Attribute("midpoint").Value) * this.samplerate;
-				segment.End = float.Parse(interval.Element("End").Attribute("midpoint").Value) * this.samplerate;
+				segment.Start = float.Parse(interval.Element("Begin").Attribute("midpoint").Value, System.Globalization.CultureInfo.InvariantCulture) * this.samplerate;
+				segment.End = float.Parse(interval.Element("End").Attribute("midpoint").Value, System.Globalization.CultureInfo.InvariantCulture) * this.samplerate;
 			}
 
 			var point = annotation.Element("Location").Element("Point");
 			if (point != null) {
-				segment.Start = float.Parse(point.Attribute("midpoint").Value) * this.samplerate;
+				segment.Start = float.Parse(point.Attribute("midpoint").Value, System.Globalization.CultureInfo.InvariantCulture) * this.samplerate;
 				// A point gets a fixed length of 100 samples so it shows as a segment.
 				segment.Duration = 100;
 			}

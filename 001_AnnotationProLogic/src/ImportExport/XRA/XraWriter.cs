@@ -42,14 +42,8 @@ namespace AnnotationPro.Logic.ImportExport.XRA {
 					XElement location = new XElement("Location");
 					annotation.Add(location);
 
-					XElement localization = new XElement("Localization");
-					location.Add(localization);
-					localization.SetAttributeValue("score", 1f);
-
-					// Elements are named TimeInterval and Text, while XraReader looks for Interval
-					// and Tag.
-					XElement interval = new XElement("TimeInterval");
-					localization.Add(interval);
+					XElement interval = new XElement("Interval");
+					location.Add(interval);
 
 					XElement begin = new XElement("Begin");
 					interval.Add(begin);
@@ -58,13 +52,13 @@ namespace AnnotationPro.Logic.ImportExport.XRA {
 
 					XElement end = new XElement("End");
 					interval.Add(end);
-					end.SetAttributeValue("midpoint", (segment.End / this.annotation.Samplerate).ToString());
+					end.SetAttributeValue("midpoint", segment.End / this.annotation.Samplerate);
 					end.SetAttributeValue("radius", "0.0001");
 
 					XElement label = new XElement("Label");
 					annotation.Add(label);
 
-					XElement text = new XElement("Text");
+					XElement text = new XElement("Tag");
 					label.Add(text);
 					text.SetAttributeValue("score", 1f);
 					text.SetAttributeValue("type", "str");
