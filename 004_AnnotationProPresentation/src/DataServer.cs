@@ -465,10 +465,17 @@ namespace AnnotationPro.Presentation
                 string appVersion = Application.ProductVersion;
 
                 // A ClickOnce-deployed copy shows the deployment version, which can differ from
-                // the assembly's ProductVersion.
-                if (ApplicationDeployment.IsNetworkDeployed)
+                // the assembly's ProductVersion. Where the host's System.Deployment lacks the
+                // ClickOnce types (Mono), the lookup cannot load and ProductVersion stays.
+                try
                 {
-                    appVersion = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+                    appVersion = DeploymentVersion(appVersion);
+                }
+                catch (TypeLoadException)
+                {
+                }
+                catch (FileNotFoundException)
+                {
                 }
 
                 // Example: "a.ant* | b.wav *  | Annotation Pro 1.0". The spaces around newAudio
@@ -478,6 +485,20 @@ namespace AnnotationPro.Presentation
 
                 return titleText;
             }
+        }
+
+        /// <summary>
+        /// The ClickOnce lookup has its own method, kept out of line, so that only this method
+        /// needs the ApplicationDeployment type when it is compiled.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static string DeploymentVersion(string appVersion)
+        {
+            if (ApplicationDeployment.IsNetworkDeployed)
+            {
+                appVersion = ApplicationDeployment.CurrentDeployment.CurrentVersion.ToString();
+            }
+            return appVersion;
         }
 
       public string DataFolder

@@ -1,0 +1,6 @@
+
+
+namespace AnnotationPro.Presentation
+{
+    public delegate void SegmentModifiedHandler(object sender, SegmentEventArgs e);
+}
