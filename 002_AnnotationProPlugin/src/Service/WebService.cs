@@ -5,7 +5,8 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using AnnotationPro.Plugin.Model;
-using CsQuery;
+using AngleSharp.Dom;
+using AngleSharp.Html.Parser;
 
 namespace AnnotationPro.Plugin.Service
 {
@@ -40,9 +41,9 @@ namespace AnnotationPro.Plugin.Service
         private List<PluginManagerItem> ParsePluginsInfoFromContent(string content)
         {
             List<PluginManagerItem> pluginInfos = new List<PluginManagerItem>();
-            CQ pluginTable = ((CQ)content)["figure.plugin-list table tr"];
+            var pluginTable = new HtmlParser().ParseDocument(content).QuerySelectorAll("figure.plugin-list table tr");
             int index = 0;
-            foreach (IDomObject pluginRow in pluginTable)
+            foreach (IElement pluginRow in pluginTable)
             {
                 if (index == 0)
                 {
@@ -57,13 +58,13 @@ namespace AnnotationPro.Plugin.Service
             return pluginInfos;
         }
 
-        private PluginManagerItem ParsePluginInfo(IDomObject pluginRow)
+        private PluginManagerItem ParsePluginInfo(IElement pluginRow)
         {
-            var columns = pluginRow.ChildElements.ToList();
+            var columns = pluginRow.Children.ToList();
 
-            string title = PlainText(columns[0].InnerText);
-            string description = PlainText(columns[1].InnerText);
-            string filePath = PlainText(columns[3].FirstChild.Attributes["href"]);
+            string title = PlainText(columns[0].TextContent);
+            string description = PlainText(columns[1].TextContent);
+            string filePath = PlainText(columns[3].QuerySelector("a")?.GetAttribute("href"));
 
             string version = string.Empty;
             string id = string.Empty;
