@@ -12,8 +12,9 @@ namespace AnnotationPro.Plugin.Service
 {
     public class WebService
     {
-        private const string PLUGINS_URL = "https://plugin-catalog.example/plugins";
-        private const string PATTERN_FILE_NAME = @"^https://plugin-catalog\.example/.+/(.+)-(\d+\.\d+)\.(.+)\.zip$";
+        // The catalogue address is a setting; the zip links are expected on the same host.
+        private static string PLUGINS_URL => Properties.Settings.Default.PluginsUrl;
+        private static string PATTERN_FILE_NAME => "^" + Regex.Escape(new Uri(PLUGINS_URL).GetLeftPart(UriPartial.Authority)) + @"/.+/(.+)-(\d+\.\d+)\.(.+)\.zip$";
 
         public WebService()
         {
