@@ -2,8 +2,8 @@ namespace AnnotationPro.Plugin.Properties {
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.11.0.0")]
-    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.PublicSettingsSingleFileGenerator", "17.11.0.0")]
+    public sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
         
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
         
@@ -15,16 +15,14 @@ namespace AnnotationPro.Plugin.Properties {
         
         /// <summary>
         ///   Address of the plugin catalogue page; the catalogue's zip links must lie on the same host.
+        ///   Set in the program's .exe.config (applicationSettings) to use another catalogue.
         /// </summary>
-        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("https://plugin-catalog.example/plugins")]
         public string PluginsUrl {
             get {
                 return ((string)(this["PluginsUrl"]));
-            }
-            set {
-                this["PluginsUrl"] = value;
             }
         }
     }
