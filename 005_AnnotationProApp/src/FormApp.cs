@@ -97,7 +97,7 @@ namespace AnnotationPro.App
             }
             if (Properties.Settings.Default.FFTFilterWindow == "BartlettHann")
             {
-                annotationEditor1.FFTFilterWindow = FFTFilterWindow.Bartlett_Hann; ;
+                annotationEditor1.FFTFilterWindow = FFTFilterWindow.BartlettHann; ;
             }
             if (Properties.Settings.Default.FFTFilterWindow == "Blackman")
             {
@@ -200,7 +200,7 @@ namespace AnnotationPro.App
             {
                 Properties.Settings.Default.FFTFilterWindow = "Bartlet";
             }
-            if (annotationEditor1.FFTFilterWindow == FFTFilterWindow.Bartlett_Hann)
+            if (annotationEditor1.FFTFilterWindow == FFTFilterWindow.BartlettHann)
             {
                 Properties.Settings.Default.FFTFilterWindow = "BartlettHann";
             }
@@ -661,11 +661,6 @@ namespace AnnotationPro.App
 			}
 		}
 		
-		private void testPlugin_Click(object sender, EventArgs e)
-		{
-			new AnnotationPro.Plugin.AnnotationPlugin().Run(annotationEditor1);
-		}
-
 		#region Methods
 
 		public void RefreshState()
@@ -1565,6 +1560,7 @@ namespace AnnotationPro.App
 			this.buttonFeatureSpace.BackColor = buttonFeatureSpace.Checked ? SystemColors.ActiveCaption : Color.Empty;
             
 			this.menuViewSpectrogram.Checked = annotationEditor1.SpectrogramVisible;
+			this.menuViewWaveform.Checked = annotationEditor1.WaveformVisible;
 
 			// StateChanged also runs from the constructor, before LoadPlugins creates this item,
 			// so it can still be null here.
@@ -3275,6 +3271,7 @@ namespace AnnotationPro.App
 			// 
 			// menuViewWaveform
 			// 
+			this.menuViewWaveform.CheckOnClick = true;
 			this.menuViewWaveform.Name = "menuViewWaveform";
 			this.menuViewWaveform.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.W)));
 			this.menuViewWaveform.Size = new System.Drawing.Size(183, 22);
@@ -3918,7 +3915,7 @@ namespace AnnotationPro.App
             this.videoPreview1.Location = new System.Drawing.Point(0, 0);
             this.videoPreview1.Margin = new System.Windows.Forms.Padding(4);
             this.videoPreview1.Name = "videoPreview1";
-            this.videoPreview1.Placement = AnnotationPro.Presentation.VideoPreview.VideoPlacement.Normal;
+            this.videoPreview1.Placement = AnnotationPro.Presentation.VideoPreview.VideoPlacement.Embed;
             this.videoPreview1.Size = new System.Drawing.Size(227, 128);
             this.videoPreview1.TabIndex = 0;
             // 
