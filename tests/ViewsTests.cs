@@ -55,24 +55,24 @@ namespace AnnotationPro.Tests
         [Fact]
         public void SpectrogramOfAToneIsBrightestAtItsFrequency()
         {
-            // 1 s of 1 kHz at 16 kHz: with 512-sample FFTs the bins are 31.25 Hz apart, 1 kHz is
-            // bin 32 of 0..256, and a view 257 px high gives each bin one row, bin 32 at y 224.
+            // 1 s of 1 kHz at 16 kHz: with 512-sample FFTs the bins are 31.25 Hz apart and 1 kHz is
+            // bin 32 of 0..256, drawn 300 px high at y 300 - 32.5 * 300 / 257 = 262.
             audio.Open(WriteWav("tone.wav", 16000, 1, Tone(16000, 1, 1000, 0, 1, 16000)));
             var spectrogram = new Spectrogram { Synchronizer = synchronizer };
             synchronizer.Spectrogram = spectrogram;
             synchronizer.ScreenWidth = 400;
             synchronizer.ZoomToFullAudio();
 
-            using (Form form = Show(spectrogram, 400, 257))
+            using (Form form = Show(spectrogram, 400, 300))
             {
                 WaitFor(() => spectrogram.Data != null && spectrogram.Data.Count == 400);
                 double[] column = spectrogram.Data[200];
                 Assert.Equal(32, Array.IndexOf(column, column.Max()));
 
-                var bitmap = new Bitmap(400, 257);
-                spectrogram.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 257));
-                int brightest = Enumerable.Range(0, 257).OrderByDescending(y => bitmap.GetPixel(200, y).GetBrightness()).First();
-                Assert.InRange(brightest, 223, 225);
+                var bitmap = new Bitmap(400, 300);
+                spectrogram.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+                int brightest = Enumerable.Range(0, 300).OrderByDescending(y => bitmap.GetPixel(200, y).GetBrightness()).First();
+                Assert.InRange(brightest, 261, 263);
             }
         }
 

@@ -541,10 +541,7 @@ namespace AnnotationPro.Presentation
                 float width = data.Count * shown.Step * ZoomFactorX / shown.Zoom;
                 float left = (shown.Start - StartViewPosition) * ZoomFactorX;
                 graphics.InterpolationMode = HighQuality ? InterpolationMode.Bilinear : InterpolationMode.NearestNeighbor;
-                graphics.PixelOffsetMode = PixelOffsetMode.Half;
-                graphics.DrawImage(image, new RectangleF(left, 0, width, ClientSize.Height),
-                    new RectangleF(0, 0, image.Width, image.Height), GraphicsUnit.Pixel);
-                graphics.PixelOffsetMode = PixelOffsetMode.Default;
+                graphics.DrawImage(image, new RectangleF(left, 0, width, ClientSize.Height));
             }
 
             DrawSelection(graphics);
