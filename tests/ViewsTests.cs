@@ -73,6 +73,15 @@ namespace AnnotationPro.Tests
                 spectrogram.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
                 int brightest = Enumerable.Range(0, 300).OrderByDescending(y => bitmap.GetPixel(200, y).GetBrightness()).First();
                 Assert.InRange(brightest, 261, 263);
+
+                // Cut at 4 kHz, bins 0..128 fill the height and 1 kHz rises to 300 - 32.5 * 300 / 129.
+                int filterChanges = 0;
+                spectrogram.FrequencyFiltersChanged += (s, e) => filterChanges++;
+                spectrogram.SpectrogramHighCutFrequency = 4000;
+                Assert.Equal(1, filterChanges);
+                spectrogram.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+                brightest = Enumerable.Range(0, 300).OrderByDescending(y => bitmap.GetPixel(200, y).GetBrightness()).First();
+                Assert.InRange(brightest, 223, 226);
             }
         }
 

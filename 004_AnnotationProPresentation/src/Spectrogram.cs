@@ -367,6 +367,13 @@ namespace AnnotationPro.Presentation
             // A full-scale sine then has the level 1 in its bin.
             double scale = 2 / windowSum / (audio.Maximum / 2.0);
             int samplesCount = audio.SamplesCount;
+            // The FFT's twiddle factors e^(-2πik/n), computed once for all columns.
+            double[] cos = new double[n / 2], sin = new double[n / 2];
+            for (int k = 0; k < n / 2; k++)
+            {
+                cos[k] = Math.Cos(2 * Math.PI * k / n);
+                sin[k] = -Math.Sin(2 * Math.PI * k / n);
+            }
 
             List<double[]> spectra = new List<double[]>();
             double[] re = new double[n], im = new double[n];
@@ -379,7 +386,7 @@ namespace AnnotationPro.Presentation
                     re[i] = index < 0 || index >= samplesCount ? 0 : audio.GetValue(index, 0) * window[i];
                     im[i] = 0;
                 }
-                FFT(re, im);
+                FFT(re, im, cos, sin);
 
                 double[] levels = new double[n / 2 + 1];
                 for (int k = 0; k < levels.Length; k++)
@@ -434,7 +441,7 @@ namespace AnnotationPro.Presentation
         /// <summary>
         /// In-place radix-2 FFT; the length is a power of two.
         /// </summary>
-        private static void FFT(double[] re, double[] im)
+        private static void FFT(double[] re, double[] im, double[] cos, double[] sin)
         {
             int n = re.Length;
             for (int i = 1, j = 0; i < n; i++)
@@ -451,12 +458,12 @@ namespace AnnotationPro.Presentation
             }
             for (int length = 2; length <= n; length <<= 1)
             {
-                double angle = -2 * Math.PI / length;
+                int stride = n / length;
                 for (int i = 0; i < n; i += length)
                 {
                     for (int k = 0; k < length / 2; k++)
                     {
-                        double wr = Math.Cos(angle * k), wi = Math.Sin(angle * k);
+                        double wr = cos[k * stride], wi = sin[k * stride];
                         int a = i + k, b = i + k + length / 2;
                         double xr = re[b] * wr - im[b] * wi, xi = re[b] * wi + im[b] * wr;
                         re[b] = re[a] - xr; im[b] = im[a] - xi;
