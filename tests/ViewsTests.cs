@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AnnotationPro.Logic;
 using AnnotationPro.Presentation;
@@ -44,6 +46,24 @@ namespace AnnotationPro.Tests
             return form;
         }
 
+        /// <summary>
+        /// Runs what the spectrogram's worker posts back on the test's thread, as the program's
+        /// message loop does (Mono's WinForms context posts to the thread that first used it,
+        /// which may be another test's).
+        /// </summary>
+        private class LoopContext : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) => posted.Enqueue(() => d(state));
+
+            public void Run()
+            {
+                while (posted.TryDequeue(out Action action))
+                    action();
+            }
+        }
+
         private static void WaitFor(Func<bool> condition)
         {
             var watch = Stopwatch.StartNew();
@@ -63,9 +83,12 @@ namespace AnnotationPro.Tests
             synchronizer.ScreenWidth = 400;
             synchronizer.ZoomToFullAudio();
 
+            SynchronizationContext runnerContext = SynchronizationContext.Current;
             using (Form form = Show(spectrogram, 400, 300))
             {
-                WaitFor(() => spectrogram.Data != null && spectrogram.Data.Count == 400);
+                var loop = new LoopContext();
+                SynchronizationContext.SetSynchronizationContext(loop);
+                WaitFor(() => { loop.Run(); return spectrogram.Data != null && spectrogram.Data.Count == 400; });
                 double[] column = spectrogram.Data[200];
                 Assert.Equal(32, Array.IndexOf(column, column.Max()));
 
@@ -83,6 +106,7 @@ namespace AnnotationPro.Tests
                 brightest = Enumerable.Range(0, 300).OrderByDescending(y => bitmap.GetPixel(200, y).GetBrightness()).First();
                 Assert.InRange(brightest, 223, 226);
             }
+            SynchronizationContext.SetSynchronizationContext(runnerContext);
         }
 
         [Fact]
