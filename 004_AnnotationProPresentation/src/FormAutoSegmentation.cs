@@ -7,8 +7,26 @@ namespace AnnotationPro.Presentation
     {
         public FormAutoSegmentation()
         {
+            InitializeComponent();
         }
 
-        public Synchronizer Synchronizer { get; set; }
+        /// <summary>
+        /// Handed on to the hosted auto-segmentation control, which works through it.
+        /// </summary>
+        public Synchronizer Synchronizer
+        {
+            get { return autoSegmentationProperties1.Synchronizer; }
+            set { autoSegmentationProperties1.Synchronizer = value; }
+        }
+
+        private void FormAutoSegmentation_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // The editor keeps one instance and shows it again, so closing only hides it.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
     }
 }

@@ -7,12 +7,21 @@ namespace AnnotationPro.Presentation
     {
         public FormFundamentalFrequency()
         {
+            InitializeComponent();
         }
 
         /// <summary>
         /// Window and step in milliseconds.
         /// </summary>
-        public int WindowSize { get; set; }
-        public int Step { get; set; }
+        public int WindowSize
+        {
+            get { return (int)numericWindowSize.Value; }
+            set { numericWindowSize.Value = value; }
+        }
+
+        public int Step
+        {
+            get { return (int)numericStep.Value; }
+        }
     }
 }

@@ -7,9 +7,26 @@ namespace AnnotationPro.Presentation
     {
         public FormLabel()
         {
+            InitializeComponent();
         }
 
-        public string Information { get; set; }
-        public string Label { get; set; }
+        public string Information
+        {
+            get { return labelInformation.Text; }
+            set { labelInformation.Text = value; }
+        }
+
+        public string Label
+        {
+            get { return textBoxLabel.Text; }
+            set { textBoxLabel.Text = value; }
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            // The dialog closes with OK only when a label was entered.
+            if (validatorLabel.ValidateWithWarning())
+                DialogResult = DialogResult.OK;
+        }
     }
 }

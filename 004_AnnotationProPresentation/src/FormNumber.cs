@@ -7,12 +7,37 @@ namespace AnnotationPro.Presentation
     {
         public FormNumber()
         {
+            InitializeComponent();
         }
 
-        public decimal Minimum { get; set; }
-        public decimal Maximum { get; set; }
-        public decimal Increment { get; set; }
-        public decimal Value { get; set; }
-        public string Information { get; set; }
+        public decimal Minimum
+        {
+            get { return numericValue.Minimum; }
+            set { numericValue.Minimum = value; }
+        }
+
+        public decimal Maximum
+        {
+            get { return numericValue.Maximum; }
+            set { numericValue.Maximum = value; }
+        }
+
+        public decimal Increment
+        {
+            get { return numericValue.Increment; }
+            set { numericValue.Increment = value; }
+        }
+
+        public decimal Value
+        {
+            get { return numericValue.Value; }
+            set { numericValue.Value = value; }
+        }
+
+        public string Information
+        {
+            get { return labelInformation.Text; }
+            set { labelInformation.Text = value; }
+        }
     }
 }

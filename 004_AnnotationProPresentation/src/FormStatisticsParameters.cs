@@ -7,8 +7,16 @@ namespace AnnotationPro.Presentation
     {
         public FormStatisticsParameters()
         {
+            InitializeComponent();
         }
 
         public StatisticsParametersProperties StatisticsParametersProperties { get; } = new StatisticsParametersProperties();
+
+        private void FormStatisticsParameters_Load(object sender, EventArgs e)
+        {
+            // The caller fills the names after construction, so the grid takes the object when
+            // the dialog opens.
+            propertyGrid1.SelectedObject = StatisticsParametersProperties;
+        }
     }
 }
