@@ -652,11 +652,9 @@ namespace AnnotationPro.Presentation
                 File.WriteAllText(Path.Combine(module.ModulePath, "input.txt"), segment.Label);
 
                 Task<SegmentCollection> task = Task.Run(() => server.SegmentateUsingExternalModule(module, mode, samplerate, progress));
-                while (!task.IsCompleted)
-                {
+                do
                     Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                while (!task.Wait(10));
 
                 if (module.Log.Length > 0)
                 {
@@ -1316,8 +1314,8 @@ namespace AnnotationPro.Presentation
         }
 
         /// <summary>
-        /// With StickToNeighbours, the neighbour touching the grabbed boundary follows it; it is
-        /// left out of snapping, so the boundary cannot snap onto its far edge.
+        /// With StickToNeighbours, the neighbour touching the grabbed boundary follows it (the
+        /// model's snap search leaves it out, so the boundary cannot snap onto its far edge).
         /// </summary>
         private void BeginBoundaryDrag(LayerObject layer, SegmentObject segment, bool atStart)
         {
@@ -1333,10 +1331,6 @@ namespace AnnotationPro.Presentation
                 segment.LeftStickedNeighbour = layer.Segments.FindLeftNeighbour(segment, true);
             else
                 segment.RightStickedNeighbour = layer.Segments.FindRightNeighbour(segment, true);
-
-            SegmentObject neighbour = segment.LeftStickedNeighbour ?? segment.RightStickedNeighbour;
-            if (neighbour != null)
-                neighbour.IgnoreInSnap = true;
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
@@ -1467,8 +1461,6 @@ namespace AnnotationPro.Presentation
                 segment.IsDraggingEnd = false;
                 segment.LeftStickedNeighbour = null;
                 segment.RightStickedNeighbour = null;
-                if (neighbour != null)
-                    neighbour.IgnoreInSnap = false;
 
                 if (dragMoved)
                 {
