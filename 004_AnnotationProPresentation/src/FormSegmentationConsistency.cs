@@ -15,8 +15,8 @@ namespace AnnotationPro.Presentation
 
         /// <summary>
         /// Compares the boundaries of the two selected layers. Each segment of the first layer is
-        /// matched with the segment of the second layer whose start is nearest, and the start and
-        /// end differences are listed in milliseconds (second minus first). The summary is the
+        /// matched with the segment of the second layer whose start is nearest, and the two labels
+        /// are listed with the start and end differences in milliseconds (second minus first). The summary is the
         /// mean of the absolute differences of all matched boundaries.
         /// </summary>
         private void buttonCompare_Click(object sender, EventArgs e)
@@ -32,6 +32,8 @@ namespace AnnotationPro.Presentation
 
             LayerObject first = layers[0];
             LayerObject second = layers[1];
+            columnFirst.Text = first.Name;
+            columnSecond.Text = second.Name;
             double sum = 0;
             int boundaries = 0;
 
