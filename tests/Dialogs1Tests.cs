@@ -207,13 +207,15 @@ namespace AnnotationPro.Tests
                 "  OFFSET 0 10 0\n  CHANNELS 3 Zrotation Xrotation Yrotation\n  End Site\n  {\n   OFFSET 0 5 0\n  }\n }\n}\n" +
                 "MOTION\nFrames: 2\nFrame Time: 0.01\n1 2 3 0 0 0\n4 5 6 0 0 0\n");
 
+            string[] joints = null;
             WithDialog<FormImportBvh>(() => editor.ImportBVH(bvh), f =>
             {
-                var joints = Find<CheckedListBox>(f, "checkedListJoints");
-                Assert.Equal(new[] { "Hip", "Chest" }, joints.Items.Cast<string>());
-                joints.SetItemChecked(1, true);
+                var list = Find<CheckedListBox>(f, "checkedListJoints");
+                joints = list.Items.Cast<string>().ToArray();
+                list.SetItemChecked(1, true);
             });
 
+            Assert.Equal(new[] { "Hip", "Chest" }, joints);
             Assert.Equal(2, editor.Synchronizer.DataServer.Annotation.Layers.Single(l => l.Name == "ChestPositionXYZ").Segments.Count);
         }
 
