@@ -967,14 +967,17 @@ namespace AnnotationPro.Presentation
                 foreach (SegmentObject segment in layer.Segments)
                 {
                     Rectangle rectangle = segment.ControlRectangle;
-                    if (rectangle.Right < 0 || rectangle.Left > ClientSize.Width || rectangle.Width < Options.Instance.SegmentMinimumWithOnScreenToShow)
+                    if (rectangle.Right < 0 || rectangle.Left > ClientSize.Width)
                         continue;
 
+                    // A marker is drawn at its start, however short it is.
                     if (segment.IsMarker)
                     {
                         DrawSegmentMarker(g, segment, font);
                         continue;
                     }
+                    if (rectangle.Width < Options.Instance.SegmentMinimumWithOnScreenToShow)
+                        continue;
 
                     Color back = segment.IsSelected ? SystemColors.Highlight : segment.BackColor;
                     Color fore = segment.IsSelected ? SystemColors.HighlightText : segment.ForeColor;
