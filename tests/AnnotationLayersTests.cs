@@ -209,6 +209,7 @@ namespace AnnotationPro.Tests
             LayerObject layer = Layer((44100, 52920, "a"), (88200, 97020, "b"));
             layer.Segments.SelectAllSegments();
             // The progress reports come back through the UI thread's messages, as in the program.
+            SynchronizationContext context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var cancel = new CancellationTokenSource();
             var reports = new List<string>();
@@ -220,6 +221,7 @@ namespace AnnotationPro.Tests
 
             layers.Segmentate(module, true, SegmentationMode.Words, progress, cancel.Token);
             Application.DoEvents();
+            SynchronizationContext.SetSynchronizationContext(context);
 
             Assert.Equal(new[] { (44100f, 4410f, "one"), (48510f, 4410f, "two"), (88200f, 8820f, "b") },
                 layer.Segments.ConvertAll(s => (s.Start, s.Duration, s.Label)));
