@@ -181,6 +181,7 @@ namespace AnnotationPro.Tests
             LayerObject layer = AddLayer("Words", (44100, 44100, "one two"));
             layer.Segments[0].IsSelected = true;
             // Progress reports come back through the UI thread's messages, as under Application.Run.
+            SynchronizationContext context = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
 
             try
@@ -193,6 +194,7 @@ namespace AnnotationPro.Tests
             }
             finally
             {
+                SynchronizationContext.SetSynchronizationContext(context);
                 Options.Instance.CurrentSegmentationModuleName = savedModule;
                 Directory.Delete(folder, true);
             }
