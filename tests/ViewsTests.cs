@@ -84,9 +84,10 @@ namespace AnnotationPro.Tests
             synchronizer.ZoomToFullAudio();
 
             SynchronizationContext runnerContext = SynchronizationContext.Current;
+            var loop = new LoopContext();
             using (Form form = Show(spectrogram, 400, 300))
+            try
             {
-                var loop = new LoopContext();
                 SynchronizationContext.SetSynchronizationContext(loop);
                 WaitFor(() => { loop.Run(); return spectrogram.Data != null && spectrogram.Data.Count == 400; });
                 double[] column = spectrogram.Data[200];
@@ -106,7 +107,10 @@ namespace AnnotationPro.Tests
                 brightest = Enumerable.Range(0, 300).OrderByDescending(y => bitmap.GetPixel(200, y).GetBrightness()).First();
                 Assert.InRange(brightest, 223, 226);
             }
-            SynchronizationContext.SetSynchronizationContext(runnerContext);
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(runnerContext);
+            }
         }
 
         [Fact]
