@@ -10,6 +10,7 @@ namespace AnnotationPro.Presentation
     public partial class LayerProperties : UserControl
     {
         private AnnotationEditor annotationEditor;
+        private bool editing;
 
         public LayerProperties()
         {
@@ -32,13 +33,10 @@ namespace AnnotationPro.Presentation
 
         private void ShowSelectedLayer()
         {
-            LayerObject layer = annotationEditor.SelectedLayer;
-            PropertySubset shown = propertyGrid.SelectedObject as PropertySubset;
-            if (shown != null && shown.Owner == layer)
-            {
-                propertyGrid.Refresh();
+            if (editing)
                 return;
-            }
+            LayerObject layer = annotationEditor.SelectedLayer;
+            // Set anew each time: the grid's Refresh would show every property of the layer.
             propertyGrid.SelectedObject = layer == null ? null : new PropertySubset(layer,
                 "Name", "ForeColor", "BackColor", "Height", "FontSize", "IsLocked", "IsClosed",
                 "ShowBoundaries", "ShowOnSpectrogram", "ShowAsChart", "ChartMinimum", "ChartMaximum",
@@ -48,7 +46,9 @@ namespace AnnotationPro.Presentation
 
         private void propertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
+            editing = true;
             annotationEditor.Synchronizer.DataServer.Annotation.IsModified = true;
+            editing = false;
         }
     }
 }

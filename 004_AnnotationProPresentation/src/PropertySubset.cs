@@ -6,7 +6,9 @@ namespace AnnotationPro.Presentation
 {
     /// <summary>
     /// Shows a PropertyGrid only the named properties of a model object (the models carry no
-    /// Browsable attributes); edits go straight to the object.
+    /// Browsable attributes); edits go straight to the object. The subset stands as its own owner
+    /// and its properties reach the object themselves, as Mono's grid keeps whatever owner it is
+    /// given and shows every property of it on its next refresh.
     /// </summary>
     internal class PropertySubset : CustomTypeDescriptor
     {
@@ -20,11 +22,6 @@ namespace AnnotationPro.Presentation
             this.names = names;
         }
 
-        public object Owner
-        {
-            get { return owner; }
-        }
-
         public override PropertyDescriptorCollection GetProperties()
         {
             return GetProperties(null);
@@ -33,12 +30,34 @@ namespace AnnotationPro.Presentation
         public override PropertyDescriptorCollection GetProperties(Attribute[] attributes)
         {
             return new PropertyDescriptorCollection(base.GetProperties(attributes).Cast<PropertyDescriptor>()
-                .Where(property => names.Contains(property.Name)).ToArray());
+                .Where(property => names.Contains(property.Name))
+                .Select(property => (PropertyDescriptor)new OwnerProperty(property, owner)).ToArray());
         }
 
         public override object GetPropertyOwner(PropertyDescriptor pd)
         {
-            return owner;
+            return this;
+        }
+
+        private class OwnerProperty : PropertyDescriptor
+        {
+            private readonly PropertyDescriptor property;
+            private readonly object owner;
+
+            public OwnerProperty(PropertyDescriptor property, object owner) : base(property)
+            {
+                this.property = property;
+                this.owner = owner;
+            }
+
+            public override Type ComponentType => property.ComponentType;
+            public override bool IsReadOnly => property.IsReadOnly;
+            public override Type PropertyType => property.PropertyType;
+            public override bool CanResetValue(object component) => property.CanResetValue(owner);
+            public override object GetValue(object component) => property.GetValue(owner);
+            public override void ResetValue(object component) => property.ResetValue(owner);
+            public override void SetValue(object component, object value) => property.SetValue(owner, value);
+            public override bool ShouldSerializeValue(object component) => property.ShouldSerializeValue(owner);
         }
     }
 }

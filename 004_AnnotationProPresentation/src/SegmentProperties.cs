@@ -15,6 +15,7 @@ namespace AnnotationPro.Presentation
         private AnnotationEditor annotationEditor;
         private SegmentObject segment;
         private bool showing;
+        private bool editing;
 
         public SegmentProperties()
         {
@@ -37,18 +38,15 @@ namespace AnnotationPro.Presentation
 
         private void ShowSelectedSegment()
         {
+            if (editing)
+                return;
             showing = true;
-            SegmentObject selected = annotationEditor.SelectedSegment;
-            if (selected != segment)
-            {
-                segment = selected;
-                propertyGrid.SelectedObject = segment == null ? null : new PropertySubset(segment,
-                    "Start", "End", "Duration", "Feature", "Language", "Name", "Group",
-                    "Parameter1", "Parameter2", "Parameter3", "Marker", "IsMarker",
-                    "ForeColor", "BackColor", "BorderColor");
-            }
-            else
-                propertyGrid.Refresh();
+            segment = annotationEditor.SelectedSegment;
+            // Set anew each time: the grid's Refresh would show every property of the segment.
+            propertyGrid.SelectedObject = segment == null ? null : new PropertySubset(segment,
+                "Start", "End", "Duration", "Feature", "Language", "Name", "Group",
+                "Parameter1", "Parameter2", "Parameter3", "Marker", "IsMarker",
+                "ForeColor", "BackColor", "BorderColor");
 
             textBoxLabel.Enabled = segment != null;
             if (segment == null)
@@ -60,12 +58,17 @@ namespace AnnotationPro.Presentation
             {
                 if (textBoxLabel.Text != segment.Label)
                     textBoxLabel.Text = segment.Label;
-                Synchronizer synchronizer = annotationEditor.Synchronizer;
-                labelTimes.Text = synchronizer.SamplesToTimeString((int)segment.Start) + " - " +
-                    synchronizer.SamplesToTimeString((int)segment.End) + " (" +
-                    synchronizer.SamplesToTimeString((int)segment.Duration) + ")";
+                ShowTimes();
             }
             showing = false;
+        }
+
+        private void ShowTimes()
+        {
+            Synchronizer synchronizer = annotationEditor.Synchronizer;
+            labelTimes.Text = synchronizer.SamplesToTimeString((int)segment.Start) + " - " +
+                synchronizer.SamplesToTimeString((int)segment.End) + " (" +
+                synchronizer.SamplesToTimeString((int)segment.Duration) + ")";
         }
 
         private void textBoxLabel_TextChanged(object sender, EventArgs e)
@@ -78,7 +81,10 @@ namespace AnnotationPro.Presentation
 
         private void propertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
         {
+            editing = true;
             annotationEditor.Synchronizer.DataServer.Annotation.IsModified = true;
+            editing = false;
+            ShowTimes();
         }
     }
 }
