@@ -303,5 +303,28 @@ namespace AnnotationPro.Tests
             Assert.Equal("world", label.Text);
             Assert.Equal("tabPageSegmentList", tabs.SelectedTab.Name);
         }
+
+        [Fact]
+        public void AClickInTheFeatureSpaceInsertsASegmentAtItsPoint()
+        {
+            Start();
+            var space = Child<CoordinateControl>("coordinateInputDevice1");
+            LayerObject layer = Annotation.Layers[0];
+            layer.IsSelected = true;
+            space.ContextMenuStrip.Items[1].PerformClick();
+            Assert.Equal(CoordinateControlStyle.ActivePassiveNegativePositive, Editor.CoordinateStyle);
+            Assert.Equal((int)CoordinateControlStyle.ActivePassiveNegativePositive, layer.CoordinateControlStyle);
+
+            Editor.Synchronizer.SetSelection(this, 44100, 88200);
+            // The top right corner of the plane: positive and active.
+            typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(space, new object[] { new MouseEventArgs(MouseButtons.Left, 1, space.ClientSize.Width - 16, 16, 0) });
+
+            SegmentObject segment = Annotation.Layers[0].Segments.Single();
+            Assert.Equal(44100f, segment.Start);
+            Assert.Equal(88200f, segment.End);
+            Assert.Equal(1.0, double.Parse(segment.Parameter1));
+            Assert.Equal(1.0, double.Parse(segment.Parameter2));
+        }
     }
 }
