@@ -1,2 +1,3 @@
-// The UI tests share Mono's one WinForms driver: run them one at a time.
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+// The UI tests share Mono's one WinForms driver, which belongs to the first thread that uses it:
+// run them one at a time, all on one thread.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
