@@ -23,6 +23,7 @@ namespace AnnotationPro.Tests
 
         private readonly System.Collections.Generic.List<string> unexpectedDialogs = new System.Collections.Generic.List<string>();
         private Timer watchdog;
+        private Timer answerTimer;
 
         static AppTests()
         {
@@ -44,6 +45,7 @@ namespace AnnotationPro.Tests
                 form.Close();
             }
             watchdog?.Dispose();
+            answerTimer?.Dispose();
             Directory.Delete(dir, true);
             Assert.Empty(unexpectedDialogs);
         }
@@ -98,9 +100,9 @@ namespace AnnotationPro.Tests
         /// Answers the next modal window (message box or file dialog) from a timer, which ticks
         /// inside the dialog's own message loop.
         /// </summary>
-        private static void WhenDialogShows(Action<Form> answer)
+        private void WhenDialogShows(Action<Form> answer)
         {
-            var timer = new Timer { Interval = 100 };
+            var timer = answerTimer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
