@@ -5,14 +5,16 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using AnnotationPro.Plugin.Model;
-using CsQuery;
+using AngleSharp.Dom;
+using AngleSharp.Html.Parser;
 
 namespace AnnotationPro.Plugin.Service
 {
     public class WebService
     {
-        private const string PLUGINS_URL = "https://plugin-catalog.example/plugins";
-        private const string PATTERN_FILE_NAME = @"^https://plugin-catalog\.example/.+/(.+)-(\d+\.\d+)\.(.+)\.zip$";
+        // The catalogue address is a setting; the zip links are expected on the same host.
+        private static string PLUGINS_URL => Properties.Settings.Default.PluginsUrl;
+        private static string PATTERN_FILE_NAME => "^" + Regex.Escape(new Uri(PLUGINS_URL).GetLeftPart(UriPartial.Authority)) + @"/.+/(.+)-(\d+\.\d+)\.(.+)\.zip$";
 
         public WebService()
         {
@@ -40,9 +42,9 @@ namespace AnnotationPro.Plugin.Service
         private List<PluginManagerItem> ParsePluginsInfoFromContent(string content)
         {
             List<PluginManagerItem> pluginInfos = new List<PluginManagerItem>();
-            CQ pluginTable = ((CQ)content)["figure.plugin-list table tr"];
+            var pluginTable = new HtmlParser().ParseDocument(content).QuerySelectorAll("figure.plugin-list table tr");
             int index = 0;
-            foreach (IDomObject pluginRow in pluginTable)
+            foreach (IElement pluginRow in pluginTable)
             {
                 if (index == 0)
                 {
@@ -57,13 +59,13 @@ namespace AnnotationPro.Plugin.Service
             return pluginInfos;
         }
 
-        private PluginManagerItem ParsePluginInfo(IDomObject pluginRow)
+        private PluginManagerItem ParsePluginInfo(IElement pluginRow)
         {
-            var columns = pluginRow.ChildElements.ToList();
+            var columns = pluginRow.Children.ToList();
 
-            string title = PlainText(columns[0].InnerText);
-            string description = PlainText(columns[1].InnerText);
-            string filePath = PlainText(columns[3].FirstChild.Attributes["href"]);
+            string title = PlainText(columns[0].TextContent);
+            string description = PlainText(columns[1].TextContent);
+            string filePath = PlainText(columns[3].QuerySelector("a")?.GetAttribute("href"));
 
             string version = string.Empty;
             string id = string.Empty;
