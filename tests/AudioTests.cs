@@ -2,9 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using AnnotationPro.Logic;
@@ -16,18 +14,17 @@ namespace AnnotationPro.Tests
     /// <summary>
     /// Playback, recording and conversion through Audio, on the sound device and ACM stand-ins
     /// (stubs/winmm, stubs/msacm32). Audio makes its WaveOut/WaveIn with window callbacks and runs a
-    /// WinForms timer, as on the editor's UI thread, so each scenario runs on an STA thread with a
-    /// WinForms synchronization context and pumps messages while it waits.
+    /// WinForms timer, as on the editor's UI thread, so each scenario runs with a synchronization
+    /// context on the test's thread and pumps its messages while it waits.
     /// </summary>
-    public class AudioTests
+    public class AudioTests : LogicTestBase
     {
         private const int Rate = 8000;
 
         /// <summary>
-        /// Stands for the editor's WinForms context on the scenario's thread: what NAudio and Audio
-        /// post comes back on this thread while it pumps. (Mono's WindowsFormsSynchronizationContext
-        /// posts to one control made by the first thread that made any control in the process, which
-        /// in a test process is some other thread; each new control on a thread puts it back, so
+        /// Stands for the editor's WinForms context: what NAudio and Audio post comes back on this
+        /// thread while it pumps. (Mono's WindowsFormsSynchronizationContext posts to the thread that
+        /// first made a control, and each new control puts it back as the current context, so
         /// pumping sets this one again.)
         /// </summary>
         private sealed class UiContext : SynchronizationContext
@@ -49,23 +46,21 @@ namespace AnnotationPro.Tests
             }
         }
 
-        [ThreadStatic]
         private static UiContext ui;
 
-        private static void OnUiThread(Action scenario)
+        private static void WithUiContext(Action scenario)
         {
-            ExceptionDispatchInfo error = null;
-            var thread = new Thread(() =>
+            SynchronizationContext runner = SynchronizationContext.Current;
+            try
             {
                 ui = new UiContext();
                 SynchronizationContext.SetSynchronizationContext(ui);
-                try { scenario(); }
-                catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            error?.Throw();
+                scenario();
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(runner);
+            }
         }
 
         private static void PumpUntil(Func<bool> done, int timeoutMs = 5000)
@@ -80,24 +75,15 @@ namespace AnnotationPro.Tests
         }
 
         /// <summary>A 16-bit mono file of a 440 Hz tone.</summary>
-        private static string Tone(double seconds)
-        {
-            string path = Path.Combine(Path.GetTempPath(), "tone-" + Guid.NewGuid() + ".wav");
-            using (var writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(Rate, 16, 1)))
-            {
-                for (int i = 0; i < seconds * Rate; i++)
-                    writer.WriteSample((float)(0.5 * Math.Sin(2 * Math.PI * 440 * i / Rate)));
-            }
-            return path;
-        }
+        private string ToneFile(double seconds) => WriteWav("tone.wav", Rate, 1, Tone(Rate, seconds, 440, 0, seconds, 16000));
 
         [Fact]
         public void PlaysSelectionToItsEndLoopsAndRewindsOnStop()
         {
-            OnUiThread(() =>
+            WithUiContext(() =>
             {
                 var audio = new Audio();
-                audio.Open(Tone(1));
+                audio.Open(ToneFile(1));
                 audio.SelectionStart = 1600;
                 audio.SelectionEnd = 7200;
                 var cursor = new List<float>();
@@ -135,10 +121,10 @@ namespace AnnotationPro.Tests
         [Fact]
         public void PlaysWholeFileWhenNothingIsSelected()
         {
-            OnUiThread(() =>
+            WithUiContext(() =>
             {
                 var audio = new Audio();
-                audio.Open(Tone(0.5));
+                audio.Open(ToneFile(0.5));
                 audio.SelectionStart = audio.SelectionEnd = 0;
                 float last = 0;
                 bool stopped = false;
@@ -155,10 +141,10 @@ namespace AnnotationPro.Tests
         [Fact]
         public void RecordsSilenceIntoTheWaveFromSelectionStart()
         {
-            OnUiThread(() =>
+            WithUiContext(() =>
             {
                 var audio = new Audio();
-                audio.Open(Tone(1));
+                audio.Open(ToneFile(1));
                 audio.SelectionStart = 2000;
                 float end = 0;
                 bool stopped = false;
@@ -184,7 +170,7 @@ namespace AnnotationPro.Tests
         public void ConvertsRateBitsAndChannelsKeepingTheTone()
         {
             var audio = new Audio();
-            audio.Open(Tone(0.5));
+            audio.Open(ToneFile(0.5));
             audio.Convert(11025, 8, 2);
 
             Assert.True(audio.IsModified);
