@@ -610,6 +610,7 @@ namespace AnnotationPro.App
 		{
             menuPlugins.DropDownItems.Clear();
             menuPlugins.DropDownItems.Add("Open Plugins Manager", null, new EventHandler(this.buttonOpenPluginsManager_Click));
+            menuPlugins.DropDownItems.Add("New Plugin...", null, new EventHandler(this.menuNewPlugin_Click));
             menuPlugins.DropDownItems.Add("-");
 			this.buttonPluginsRunForWorkspace = (ToolStripMenuItem)menuPlugins.DropDownItems.Add("Workspace Mode", null, new EventHandler(this.buttonPluginsRunForWorkspace_Click));
 			this.buttonPluginsRunForWorkspace.CheckOnClick = true;
@@ -1219,7 +1220,9 @@ namespace AnnotationPro.App
 
         private String GetApplicationDirectory()
 		{
-			String applicationPath = Path.GetDirectoryName(Application.ExecutablePath);
+			// The folder of the program's assemblies, which plugins are compiled against; the
+			// process's executable is elsewhere when another host (a test runner) shows the window.
+			String applicationPath = Path.GetDirectoryName(typeof(FormApp).Assembly.Location);
 			return applicationPath;
 		}
 
