@@ -12,7 +12,23 @@ namespace AnnotationPro.Presentation
 
         public FormPassword(string password)
         {
+            InitializeComponent();
             this.password = password;
+        }
+
+        /// <summary>
+        /// A wrong password is refused with a warning and the dialog stays open, so it can only
+        /// end with OK for the right one.
+        /// </summary>
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            if (textBoxPassword.Text != password)
+            {
+                validatorTextBoxPassword.ShowToolTip("Wrong password.");
+                return;
+            }
+
+            DialogResult = DialogResult.OK;
         }
     }
 }
