@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using AnnotationPro.Logic;
 using AnnotationPro.Presentation;
 using AnnotationPro.Shared;
 using Xunit;
@@ -19,6 +20,7 @@ namespace AnnotationPro.Tests
         private readonly Form form;
         private readonly AnnotationEditor editor;
         private readonly List<Timer> timers = new List<Timer>();
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "ap-dialogs2-" + Guid.NewGuid());
 
         /// <summary>
         /// The editor in a window with a new annotation and audio, as FormApp.New makes them.
@@ -29,14 +31,19 @@ namespace AnnotationPro.Tests
             editor = new AnnotationEditor { Dock = DockStyle.Fill };
             form.Controls.Add(editor);
             form.Show();
+            Assert.True(editor.NewAnnotation());
             Assert.True(editor.NewAudio());
+            Directory.CreateDirectory(dir);
         }
 
         public void Dispose()
         {
             timers.ForEach(timer => timer.Dispose());
             form.Dispose();
+            Directory.Delete(dir, true);
         }
+
+        private Annotation Annotation => editor.Synchronizer.DataServer.Annotation;
 
         /// <summary>
         /// Runs the action on the first visible form of type T once one opens (inside the modal
@@ -73,21 +80,150 @@ namespace AnnotationPro.Tests
         }
 
         /// <summary>
-        /// Types a path into the (managed, under Mono) open-file dialog and presses Open.
+        /// Types a path into the (managed, under Mono) open- or save-file dialog and presses Open
+        /// or Save.
         /// </summary>
         private void WhenFileDialogShown(string fileName)
         {
             WhenShown<Form>(dialog =>
             {
-                Descendants(dialog).OfType<ComboBox>().First(box => box.GetType() == typeof(ComboBox) && box.Text == string.Empty).Text = fileName;
-                Descendants(dialog).OfType<Button>().First(button => button.Text == "Open").PerformClick();
+                Descendants(dialog).OfType<ComboBox>().Single(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                Descendants(dialog).OfType<Button>().First(button => button.Text == "Open" || button.Text == "Save").PerformClick();
             }, dialog => dialog.GetType().Name == "DialogForm");
+        }
+
+        private static void Click(Form dialog, string button)
+        {
+            Find<Button>(dialog, button).PerformClick();
+        }
+
+        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                yield return item;
+                if (item is ToolStripDropDownItem dropDown)
+                    foreach (ToolStripItem child in Items(dropDown.DropDownItems))
+                        yield return child;
+            }
+        }
+
+        private static void Click(Control owner, string toolStrip, string item)
+        {
+            Items(Find<ToolStrip>(owner, toolStrip).Items).Single(i => i.Name == item).PerformClick();
         }
 
         private static void PressEnter(Control control)
         {
             Message keyDown = Message.Create(control.Handle, 0x100, (IntPtr)Keys.Enter, IntPtr.Zero);
             control.PreProcessMessage(ref keyDown);
+        }
+
+        [Fact]
+        public void EditorShowsWithANewAnnotationAndAudio()
+        {
+            editor.Refresh();
+
+            Assert.True(editor.Visible);
+            Assert.Single(Annotation.Layers);
+            Assert.Equal(30 * 44100, editor.Synchronizer.DataServer.Audio.SamplesCount);
+            Assert.False(editor.IsAnnotationModified);
+        }
+
+        [Fact]
+        public void FillPausesFillsTheGapsWithinTheLengths()
+        {
+            LayerObject layer = Annotation.Layers[0];
+            layer.Segments.Add(new SegmentObject(44100, 44100, "a"));
+            layer.Segments.Add(new SegmentObject(3 * 44100, 44100, "b"));
+
+            WhenShown<FormFillPauses>(dialog =>
+            {
+                Find<CheckBox>(dialog, "checkBoxAllPauses").Checked = false;
+                Find<NumericUpDown>(dialog, "numericPauseMinimum").Value = 500;
+                Find<NumericUpDown>(dialog, "numericPauseMaximum").Value = 1500;
+                Find<CheckedListBox>(dialog, "checkedListBoxLayers").SetItemChecked(0, true);
+                Click(dialog, "buttonOK");
+            });
+
+            editor.FillPauses();
+
+            // The gaps 0-1 s and 2-3 s are filled; the 26 s after the last segment is too long.
+            var pauses = layer.Segments.Cast<SegmentObject>().Where(s => s.Label == "#$p").OrderBy(s => s.Start).ToList();
+            Assert.Equal(new[] { 0f, 2 * 44100f }, pauses.Select(s => s.Start));
+            Assert.All(pauses, s => Assert.Equal(44100f, s.Duration));
+        }
+
+        [Fact]
+        public void WorkspaceGroupsTwoFilesSavesAndRunsAPasswordedSession()
+        {
+            var workspace = new WorkspaceControl { AnnotationEditor = editor, Dock = DockStyle.Left };
+            form.Controls.Add(workspace);
+            ListView list = Find<ListView>(workspace, "listView1");
+            foreach (string name in new[] { "a.ant", "b.ant" })
+            {
+                var file = new Annotation();
+                file.New();
+                Assert.True(file.Save(Path.Combine(dir, name)));
+                WhenFileDialogShown(Path.Combine(dir, name));
+                Click(workspace, "toolStrip1", "buttonAdd");
+            }
+            Assert.Equal(2, list.Items.Count);
+
+            WhenShown<FormWorkspaceGroup>(dialog =>
+            {
+                Find<TextBox>(dialog, "textBoxGroupName").Text = "Speakers";
+                Click(dialog, "buttonOK");
+            });
+            Click(workspace, "toolStrip1", "buttonAddGroup");
+            foreach (ListViewItem item in list.Items)
+                item.Selected = true;
+            WhenShown<FormWorkspaceGroup>(dialog =>
+            {
+                Find<ComboBox>(dialog, "comboBoxGroups").SelectedIndex = 0;
+                Click(dialog, "buttonOK");
+            });
+            Click(workspace, "toolStrip1", "buttonAddToGroup");
+            Assert.All(list.Items.Cast<ListViewItem>(), item => Assert.Equal("Speakers", item.Group.Header));
+
+            string antw = Path.Combine(dir, "corpus.antw");
+            WhenFileDialogShown(antw);
+            Click(workspace, "toolStrip1", "buttonSaveWorkspace");
+            var saved = new WorkspaceItemCollection();
+            saved.Open(antw);
+            Assert.Equal("Speakers", saved.Groups.Single().Text);
+            Assert.Equal(new[] { "a.ant", "b.ant" }, saved.Select(item => item.Name));
+            Assert.All(saved, item => Assert.Equal(saved.Groups[0].Id, item.IdGroup));
+
+            Options.Instance.OptionsPassword = "secret";
+            try
+            {
+                Click(workspace, "toolStrip1", "buttonStartSession");
+                Assert.True(editor.InSessionMode);
+                WhenShown<FormPassword>(dialog =>
+                {
+                    Find<TextBox>(dialog, "textBoxPassword").Text = "secret";
+                    Click(dialog, "buttonOK");
+                });
+                Click(workspace, "toolStrip1", "buttonEndSession");
+                Assert.False(editor.InSessionMode);
+            }
+            finally
+            {
+                Options.Instance.OptionsPassword = string.Empty;
+            }
+
+            // The log, as Session Management shows it.
+            var logged = new List<string>();
+            WhenShown<FormSessionCollection>(dialog =>
+            {
+                Find<ListBox>(dialog, "listBoxSessions").SelectedIndex = 0;
+                foreach (DataGridViewRow row in Find<DataGridView>(dialog, "dataGridViewEvents").Rows)
+                    logged.Add((string)row.Cells["Name"].Value);
+                dialog.Close();
+            });
+            Click(workspace, "toolStrip1", "buttonSessionManagement");
+            Assert.Equal(new[] { "Session Started" }, logged);
         }
 
         [Fact]
@@ -109,7 +245,7 @@ namespace AnnotationPro.Tests
                     box.Focus();
                     box.Text = "lab@localhost";
                     PressEnter(box);
-                    Find<Button>(dialog, "buttonClose").PerformClick();
+                    Click(dialog, "buttonClose");
                 });
 
                 editor.Settings();
@@ -133,9 +269,9 @@ namespace AnnotationPro.Tests
                 WhenShown<FormPassword>(dialog =>
                 {
                     Find<TextBox>(dialog, "textBoxPassword").Text = "guess";
-                    Find<Button>(dialog, "buttonOK").PerformClick();
+                    Click(dialog, "buttonOK");
                     refused = dialog.Visible && dialog.DialogResult == DialogResult.None;
-                    Find<Button>(dialog, "buttonCancel").PerformClick();
+                    Click(dialog, "buttonCancel");
                 });
                 WhenShown<FormOptions>(dialog =>
                 {
@@ -157,32 +293,25 @@ namespace AnnotationPro.Tests
         [Fact]
         public void VideoPreviewOpensAVideoAndFollowsTheCursor()
         {
-            string video = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mp4");
+            string video = Path.Combine(dir, "clip.mp4");
             File.WriteAllBytes(video, new byte[16]);
-            try
-            {
-                var preview = new VideoPreview { AnnotationEditor = editor, Placement = VideoPreview.VideoPlacement.Embed, Dock = DockStyle.Right };
-                form.Controls.Add(preview);
-                editor.VideoVisible = true;
-                var player = Find<AxWMPLib.AxWindowsMediaPlayer>(preview, "mediaPlayer");
+            var preview = new VideoPreview { AnnotationEditor = editor, Placement = VideoPreview.VideoPlacement.Embed, Dock = DockStyle.Right };
+            form.Controls.Add(preview);
+            editor.VideoVisible = true;
+            var player = Find<AxWMPLib.AxWindowsMediaPlayer>(preview, "mediaPlayer");
 
-                WhenFileDialogShown(video);
-                Find<ToolStrip>(preview, "toolStrip1").Items["buttonOpen"].PerformClick();
+            WhenFileDialogShown(video);
+            Click(preview, "toolStrip1", "buttonOpen");
 
-                Assert.Equal(video, preview.FilePath);
-                Assert.Equal(video, editor.Synchronizer.DataServer.Video.FilePath);
-                Assert.Equal(WMPLib.WMPPlayState.wmppsPaused, player.playState);
+            Assert.Equal(video, preview.FilePath);
+            Assert.Equal(video, editor.Synchronizer.DataServer.Video.FilePath);
+            Assert.Equal(WMPLib.WMPPlayState.wmppsPaused, player.playState);
 
-                editor.Synchronizer.SetSelection(this, 88200, 88200);
-                editor.Synchronizer.SetCursorPosition(this, 88200);
+            editor.Synchronizer.SetSelection(this, 88200, 88200);
+            editor.Synchronizer.SetCursorPosition(this, 88200);
 
-                Assert.Equal(2.0, player.Ctlcontrols.currentPosition, 3);
-                Assert.Equal(WMPLib.WMPPlayState.wmppsPaused, player.playState);
-            }
-            finally
-            {
-                File.Delete(video);
-            }
+            Assert.Equal(2.0, player.Ctlcontrols.currentPosition, 3);
+            Assert.Equal(WMPLib.WMPPlayState.wmppsPaused, player.playState);
         }
     }
 }
