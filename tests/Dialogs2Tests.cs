@@ -108,9 +108,12 @@ namespace AnnotationPro.Tests
             }
         }
 
-        private static void Click(Control owner, string toolStrip, string item)
+        /// <summary>
+        /// Clicks a toolbar button or menu item of the owner's tool strips.
+        /// </summary>
+        private static void Click(Control owner, string item)
         {
-            Items(Find<ToolStrip>(owner, toolStrip).Items).Single(i => i.Name == item).PerformClick();
+            Descendants(owner).OfType<ToolStrip>().SelectMany(strip => Items(strip.Items)).Single(i => i.Name == item).PerformClick();
         }
 
         private static void PressEnter(Control control)
@@ -166,7 +169,7 @@ namespace AnnotationPro.Tests
                 file.New();
                 Assert.True(file.Save(Path.Combine(dir, name)));
                 WhenFileDialogShown(Path.Combine(dir, name));
-                Click(workspace, "toolStrip1", "buttonAdd");
+                Click(workspace, "buttonAdd");
             }
             Assert.Equal(2, list.Items.Count);
 
@@ -175,7 +178,7 @@ namespace AnnotationPro.Tests
                 Find<TextBox>(dialog, "textBoxGroupName").Text = "Speakers";
                 Click(dialog, "buttonOK");
             });
-            Click(workspace, "toolStrip1", "buttonAddGroup");
+            Click(workspace, "buttonAddGroup");
             foreach (ListViewItem item in list.Items)
                 item.Selected = true;
             WhenShown<FormWorkspaceGroup>(dialog =>
@@ -183,12 +186,12 @@ namespace AnnotationPro.Tests
                 Find<ComboBox>(dialog, "comboBoxGroups").SelectedIndex = 0;
                 Click(dialog, "buttonOK");
             });
-            Click(workspace, "toolStrip1", "buttonAddToGroup");
+            Click(workspace, "buttonAddToGroup");
             Assert.All(list.Items.Cast<ListViewItem>(), item => Assert.Equal("Speakers", item.Group.Header));
 
             string antw = Path.Combine(dir, "corpus.antw");
             WhenFileDialogShown(antw);
-            Click(workspace, "toolStrip1", "buttonSaveWorkspace");
+            Click(workspace, "buttonSaveWorkspace");
             var saved = new WorkspaceItemCollection();
             saved.Open(antw);
             Assert.Equal("Speakers", saved.Groups.Single().Text);
@@ -198,14 +201,14 @@ namespace AnnotationPro.Tests
             Options.Instance.OptionsPassword = "secret";
             try
             {
-                Click(workspace, "toolStrip1", "buttonStartSession");
+                Click(workspace, "buttonStartSession");
                 Assert.True(editor.InSessionMode);
                 WhenShown<FormPassword>(dialog =>
                 {
                     Find<TextBox>(dialog, "textBoxPassword").Text = "secret";
                     Click(dialog, "buttonOK");
                 });
-                Click(workspace, "toolStrip1", "buttonEndSession");
+                Click(workspace, "buttonEndSession");
                 Assert.False(editor.InSessionMode);
             }
             finally
@@ -222,7 +225,7 @@ namespace AnnotationPro.Tests
                     logged.Add((string)row.Cells["Name"].Value);
                 dialog.Close();
             });
-            Click(workspace, "toolStrip1", "buttonSessionManagement");
+            Click(workspace, "buttonSessionManagement");
             Assert.Equal(new[] { "Session Started" }, logged);
         }
 
@@ -291,6 +294,75 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void RateExceptionListIsReplacedOnlyOnOK()
+        {
+            List<string> before = editor.AnnotationLayers.RateExceptionList;
+            foreach (string button in new[] { "buttonCancel", "buttonOK" })
+            {
+                WhenShown<FormRateExceptionList>(dialog =>
+                {
+                    Find<TextBox>(dialog, "textBoxList").Lines = new[] { "sil", "", "#" };
+                    Click(dialog, button);
+                });
+                Click(editor, "menuRateExceptionList");
+                if (button == "buttonCancel")
+                    Assert.Same(before, editor.AnnotationLayers.RateExceptionList);
+            }
+
+            Assert.Equal(new[] { "sil", "#" }, editor.AnnotationLayers.RateExceptionList);
+        }
+
+        [Fact]
+        public void OldAnnotationWithoutSamplerateAsksForOne()
+        {
+            string old = Path.Combine(dir, "old.antx");
+            File.WriteAllText(old, "<AnnotationSystemDataSet xmlns=\"http://tempuri.org/AnnotationSystemDataSet.xsd\">" +
+                "<Configuration><Key>FileVersion</Key><Value>3</Value></Configuration>" +
+                "<Configuration><Key>Samplerate</Key><Value></Value></Configuration></AnnotationSystemDataSet>");
+            bool refused = false;
+            WhenShown<FormSamplerate>(dialog =>
+            {
+                var samplerate = Find<ComboBox>(dialog, "comboBoxSamplerate");
+                samplerate.Text = "fast";
+                Click(dialog, "buttonOK");
+                refused = dialog.Visible && dialog.DialogResult == DialogResult.None;
+                samplerate.Text = "16000";
+                Click(dialog, "buttonOK");
+            });
+
+            editor.OpenAnnotation(old);
+
+            Assert.True(refused);
+            Assert.Equal(16000, Annotation.Samplerate);
+        }
+
+        [Fact]
+        public void TextGridExportTakesTheThresholdFromTheDialog()
+        {
+            LayerObject layer = Annotation.Layers[0];
+            layer.Segments.Add(new SegmentObject(44100, 44100, "a"));
+            layer.Segments.Add(new SegmentObject(2.1f * 44100, 0.9f * 44100, "b"));
+            string textGrid = Path.Combine(dir, "a.TextGrid");
+            bool refused = false;
+            WhenShown<FormThreshold>(dialog =>
+            {
+                var threshold = Find<TextBox>(dialog, "textBoxThreshold");
+                threshold.Text = "5 ms";
+                Click(dialog, "buttonOK");
+                refused = dialog.Visible && dialog.DialogResult == DialogResult.None;
+                threshold.Text = "200";
+                WhenFileDialogShown(textGrid);
+                Click(dialog, "buttonOK");
+            });
+
+            editor.Synchronizer.DataServer.ExportToTextGrid(false);
+
+            // The 100 ms gap is under the 200 ms threshold: "a" reaches "b", no empty interval.
+            Assert.True(refused);
+            Assert.Contains("intervals: size = 4", File.ReadAllText(textGrid));
+        }
+
+        [Fact]
         public void VideoPreviewOpensAVideoAndFollowsTheCursor()
         {
             string video = Path.Combine(dir, "clip.mp4");
@@ -301,7 +373,7 @@ namespace AnnotationPro.Tests
             var player = Find<AxWMPLib.AxWindowsMediaPlayer>(preview, "mediaPlayer");
 
             WhenFileDialogShown(video);
-            Click(preview, "toolStrip1", "buttonOpen");
+            Click(preview, "buttonOpen");
 
             Assert.Equal(video, preview.FilePath);
             Assert.Equal(video, editor.Synchronizer.DataServer.Video.FilePath);
