@@ -39,6 +39,7 @@ namespace AnnotationPro.Tests
         public void Dispose()
         {
             timers.ForEach(timer => timer.Dispose());
+            editor.Close();
             form.Dispose();
             Directory.Delete(dir, true);
         }
@@ -92,7 +93,7 @@ namespace AnnotationPro.Tests
             }, dialog => dialog.GetType().Name == "DialogForm");
         }
 
-        private static void Click(Form dialog, string button)
+        private static void Press(Form dialog, string button)
         {
             Find<Button>(dialog, button).PerformClick();
         }
@@ -146,7 +147,7 @@ namespace AnnotationPro.Tests
                 Find<NumericUpDown>(dialog, "numericPauseMinimum").Value = 500;
                 Find<NumericUpDown>(dialog, "numericPauseMaximum").Value = 1500;
                 Find<CheckedListBox>(dialog, "checkedListBoxLayers").SetItemChecked(0, true);
-                Click(dialog, "buttonOK");
+                Press(dialog, "buttonOK");
             });
 
             editor.FillPauses();
@@ -176,7 +177,7 @@ namespace AnnotationPro.Tests
             WhenShown<FormWorkspaceGroup>(dialog =>
             {
                 Find<TextBox>(dialog, "textBoxGroupName").Text = "Speakers";
-                Click(dialog, "buttonOK");
+                Press(dialog, "buttonOK");
             });
             Click(workspace, "buttonAddGroup");
             foreach (ListViewItem item in list.Items)
@@ -184,7 +185,7 @@ namespace AnnotationPro.Tests
             WhenShown<FormWorkspaceGroup>(dialog =>
             {
                 Find<ComboBox>(dialog, "comboBoxGroups").SelectedIndex = 0;
-                Click(dialog, "buttonOK");
+                Press(dialog, "buttonOK");
             });
             Click(workspace, "buttonAddToGroup");
             Assert.All(list.Items.Cast<ListViewItem>(), item => Assert.Equal("Speakers", item.Group.Header));
@@ -206,7 +207,7 @@ namespace AnnotationPro.Tests
                 WhenShown<FormPassword>(dialog =>
                 {
                     Find<TextBox>(dialog, "textBoxPassword").Text = "secret";
-                    Click(dialog, "buttonOK");
+                    Press(dialog, "buttonOK");
                 });
                 Click(workspace, "buttonEndSession");
                 Assert.False(editor.InSessionMode);
@@ -248,7 +249,7 @@ namespace AnnotationPro.Tests
                     box.Focus();
                     box.Text = "lab@localhost";
                     PressEnter(box);
-                    Click(dialog, "buttonClose");
+                    Press(dialog, "buttonClose");
                 });
 
                 editor.Settings();
@@ -272,9 +273,9 @@ namespace AnnotationPro.Tests
                 WhenShown<FormPassword>(dialog =>
                 {
                     Find<TextBox>(dialog, "textBoxPassword").Text = "guess";
-                    Click(dialog, "buttonOK");
+                    Press(dialog, "buttonOK");
                     refused = dialog.Visible && dialog.DialogResult == DialogResult.None;
-                    Click(dialog, "buttonCancel");
+                    Press(dialog, "buttonCancel");
                 });
                 WhenShown<FormOptions>(dialog =>
                 {
@@ -302,7 +303,7 @@ namespace AnnotationPro.Tests
                 WhenShown<FormRateExceptionList>(dialog =>
                 {
                     Find<TextBox>(dialog, "textBoxList").Lines = new[] { "sil", "", "#" };
-                    Click(dialog, button);
+                    Press(dialog, button);
                 });
                 Click(editor, "menuRateExceptionList");
                 if (button == "buttonCancel")
@@ -324,10 +325,10 @@ namespace AnnotationPro.Tests
             {
                 var samplerate = Find<ComboBox>(dialog, "comboBoxSamplerate");
                 samplerate.Text = "fast";
-                Click(dialog, "buttonOK");
+                Press(dialog, "buttonOK");
                 refused = dialog.Visible && dialog.DialogResult == DialogResult.None;
                 samplerate.Text = "16000";
-                Click(dialog, "buttonOK");
+                Press(dialog, "buttonOK");
             });
 
             editor.OpenAnnotation(old);
@@ -348,11 +349,11 @@ namespace AnnotationPro.Tests
             {
                 var threshold = Find<TextBox>(dialog, "textBoxThreshold");
                 threshold.Text = "5 ms";
-                Click(dialog, "buttonOK");
+                Press(dialog, "buttonOK");
                 refused = dialog.Visible && dialog.DialogResult == DialogResult.None;
                 threshold.Text = "200";
                 WhenFileDialogShown(textGrid);
-                Click(dialog, "buttonOK");
+                Press(dialog, "buttonOK");
             });
 
             editor.Synchronizer.DataServer.ExportToTextGrid(false);
