@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using AnnotationPro.Logic;
 using AnnotationPro.Presentation;
@@ -44,6 +46,24 @@ namespace AnnotationPro.Tests
             return form;
         }
 
+        /// <summary>
+        /// Runs what the spectrogram's worker posts back on the test's thread, as the program's
+        /// message loop does (Mono's WinForms context posts to the thread that first used it,
+        /// which may be another test's).
+        /// </summary>
+        private class LoopContext : SynchronizationContext
+        {
+            private readonly ConcurrentQueue<Action> posted = new ConcurrentQueue<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) => posted.Enqueue(() => d(state));
+
+            public void Run()
+            {
+                while (posted.TryDequeue(out Action action))
+                    action();
+            }
+        }
+
         private static void WaitFor(Func<bool> condition)
         {
             var watch = Stopwatch.StartNew();
@@ -63,9 +83,13 @@ namespace AnnotationPro.Tests
             synchronizer.ScreenWidth = 400;
             synchronizer.ZoomToFullAudio();
 
+            SynchronizationContext runnerContext = SynchronizationContext.Current;
+            var loop = new LoopContext();
             using (Form form = Show(spectrogram, 400, 300))
+            try
             {
-                WaitFor(() => spectrogram.Data != null && spectrogram.Data.Count == 400);
+                SynchronizationContext.SetSynchronizationContext(loop);
+                WaitFor(() => { loop.Run(); return spectrogram.Data != null && spectrogram.Data.Count == 400; });
                 double[] column = spectrogram.Data[200];
                 Assert.Equal(32, Array.IndexOf(column, column.Max()));
 
@@ -73,6 +97,19 @@ namespace AnnotationPro.Tests
                 spectrogram.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
                 int brightest = Enumerable.Range(0, 300).OrderByDescending(y => bitmap.GetPixel(200, y).GetBrightness()).First();
                 Assert.InRange(brightest, 261, 263);
+
+                // Cut at 4 kHz, bins 0..128 fill the height and 1 kHz rises to 300 - 32.5 * 300 / 129.
+                int filterChanges = 0;
+                spectrogram.FrequencyFiltersChanged += (s, e) => filterChanges++;
+                spectrogram.SpectrogramHighCutFrequency = 4000;
+                Assert.Equal(1, filterChanges);
+                spectrogram.DrawToBitmap(bitmap, new Rectangle(0, 0, 400, 300));
+                brightest = Enumerable.Range(0, 300).OrderByDescending(y => bitmap.GetPixel(200, y).GetBrightness()).First();
+                Assert.InRange(brightest, 223, 226);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(runnerContext);
             }
         }
 
