@@ -198,19 +198,14 @@ namespace AnnotationPro.Tests
         [Fact]
         public void UndoAfterDeleteRestoresTheSegment()
         {
-            Start();
-            Editor.Synchronizer.SetSelection(this, 44100, 88200);
-            Menu("menuInsertSegment").PerformClick();
-            LayerObject layer = Annotation.Layers[0];
-            layer.Segments.Single().IsSelected = true;
+            Start(MakeAnt("undo.ant"));
+            Annotation.Layers[0].Segments[0].IsSelected = true;
 
             Menu("menuDelete").PerformClick();
-            Assert.Empty(Annotation.Layers[0].Segments);
+            Assert.Equal("world", Annotation.Layers[0].Segments.Single().Label);
 
             Menu("menuUndo").PerformClick();
-            SegmentObject segment = Annotation.Layers[0].Segments.Single();
-            Assert.Equal(44100f, segment.Start);
-            Assert.Equal(88200f, segment.End);
+            Assert.Equal(new[] { "hello", "world" }, Annotation.Layers[0].Segments.Select(s => s.Label));
         }
 
         [Fact]

@@ -791,8 +791,9 @@ namespace AnnotationPro.Presentation
                 }
             }
 
-            // Clear undo buffer
+            // Clear undo buffer; the opened layers are the baseline for undo
             ClearUndo();
+            undoRedoServer1.Save();
 
             Synchronizer.DataServer.Annotation.Loading = false;
 
