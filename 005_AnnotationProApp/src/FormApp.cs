@@ -611,6 +611,7 @@ namespace AnnotationPro.App
             menuPlugins.DropDownItems.Clear();
             menuPlugins.DropDownItems.Add("Open Plugins Manager", null, new EventHandler(this.buttonOpenPluginsManager_Click));
             menuPlugins.DropDownItems.Add("New Plugin...", null, new EventHandler(this.menuNewPlugin_Click));
+            menuPlugins.DropDownItems.Add("Open Plugins Folder", null, new EventHandler(this.buttonOpenPluginsFolder_Click));
             menuPlugins.DropDownItems.Add("-");
 			this.buttonPluginsRunForWorkspace = (ToolStripMenuItem)menuPlugins.DropDownItems.Add("Workspace Mode", null, new EventHandler(this.buttonPluginsRunForWorkspace_Click));
 			this.buttonPluginsRunForWorkspace.CheckOnClick = true;
