@@ -71,6 +71,20 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void AnotherAudioShowsWholeWithTheCursorInside()
+        {
+            synchronizer.ZoomToFullAudio();
+            synchronizer.ZoomIn();
+            synchronizer.SetCursorPosition(this, 600000);
+
+            audio.New(5);
+
+            Assert.Equal(0f, synchronizer.StartViewPosition);
+            Assert.Equal(5 * 44100f, synchronizer.EndViewPosition, 0);
+            Assert.Equal(0f, synchronizer.CursorPosition);
+        }
+
+        [Fact]
         public void SelectionReachesTheAudioWithItsSender()
         {
             var view = new object();

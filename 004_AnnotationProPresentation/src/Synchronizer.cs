@@ -516,11 +516,14 @@ namespace AnnotationPro.Presentation
         }
 
         /// <summary>
-        /// Another audio may be shorter, so the view start is fitted to it again.
+        /// Another audio shows whole, with the cursor inside it.
         /// </summary>
         private void dataServer_AudioChanged(object sender, EventArgs e)
         {
             SetStartViewPosition(this, startViewPosition);
+            ZoomToFullAudio();
+            if (cursorPosition > SamplesCount)
+                SetCursorPosition(this, 0);
             AudioChanged?.Invoke(sender, e);
         }
 
