@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using AnnotationPro.Plugin.Model;
-using AnnotationPro.Shared;
 
 namespace AnnotationPro.App
 {
@@ -29,22 +28,13 @@ namespace AnnotationPro.App
         private void buttonOK_Click(object sender, EventArgs e)
         {
             plugin.FileName = this.textBoxFileName.Text;
-            if (plugin.FileName.Trim() == string.Empty)
-            {
-                Utils.Info("Please enter the plugin's file name.");
-                return;
-            }
             plugin.SelectLayers = this.checkBoxSelectLayers.Checked;
             plugin.IgnoreLayers = this.checkBoxIgnoreLayers.Checked;
             plugin.IgnoreLabels = this.checkBoxIgnoreLabels.Checked;
             plugin.ReplaceLabels = this.checkBoxReplaceLabels.Checked;
             plugin.WorkspaceMode = this.checkBoxWorkspaceMode.Checked;
 
-            string path = plugin.GetFilePath();
-            if (File.Exists(path) && !Utils.Question("Plugin " + Path.GetFileName(path) + " already exists. Replace it?"))
-                return;
-
-            File.WriteAllText(path, plugin.BuildCode());
+            File.WriteAllText(plugin.GetFilePath(), plugin.BuildCode());
             this.DialogResult = DialogResult.OK;
         }
     }

@@ -26,8 +26,6 @@ namespace AnnotationPro.Data
 
         public int Count => Rows.Count;
 
-        public TRow this[int index] => (TRow)Rows[index];
-
         protected TRow AddRow(params object[] values)
         {
             TRow row = (TRow)NewRow();
