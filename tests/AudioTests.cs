@@ -184,6 +184,8 @@ namespace AnnotationPro.Tests
             for (int i = 2; i < data.Length; i += 2)
                 if (data[i - 2] < 128 && data[i] >= 128) crossings++;
             Assert.InRange(crossings / 0.5, 430, 450);
+            // The waveform reads 8-bit samples around zero.
+            Assert.Equal(data[4] - 128, audio.GetValue(2, 0));
         }
 
         [Fact]

@@ -24,6 +24,17 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void AppendedSilenceKeepsTheWaveFormat()
+        {
+            var audio = new Audio();
+            audio.Open(WriteWav("in.wav", 8000, 1, new short[] { 5, 6 }));
+
+            audio.AppendSilence(1);
+            Assert.Equal((8000, 1, 8002), (audio.Samplerate, audio.Channels, audio.SamplesCount));
+            Assert.Equal((5, 6, 0), (audio.GetValue(0, 0), audio.GetValue(1, 0), audio.GetValue(8001, 0)));
+        }
+
+        [Fact]
         public void DetectSoundFindsTheToneWithPadding()
         {
             var audio = new Audio();

@@ -396,7 +396,10 @@ namespace AnnotationPro.Logic
                 var sampleBytes = GetSampleBytes(index, channel);
                 return Bytes24bitToInt(sampleBytes[2], sampleBytes[1], sampleBytes[0]);
             }
-            // Every width other than 24 is read as a 16-bit little-endian value.
+            // 8-bit PCM is unsigned around 128; every other width is read as a 16-bit
+            // little-endian value.
+            if (bitsPerSample == 8)
+                return GetSampleBytes(index, channel)[0] - 128;
             return BitConverter.ToInt16(GetSampleBytes(index, channel), 0); //16 only
         }
 
@@ -566,15 +569,10 @@ namespace AnnotationPro.Logic
         }
 
         /// <summary>
-        /// Format is forced to 16-bit stereo 44100 Hz, but the existing bytes are kept unconverted,
-        /// so any other source format is reinterpreted.
+        /// Silence is appended in the wave's own format.
         /// </summary>
         public void AppendSilence(int miliseconds)
         {
-            bitsPerSample = 16;
-            channels = 2;
-            samplerate = 44100;
-
             int sampleSize = (BitsPerSample / 8) * Channels;
 
             // Only whole seconds are added, e.g. 2500 ms adds 2 x 44100 x 4 = 352800 bytes.
