@@ -185,6 +185,10 @@ namespace AnnotationPro.Tests
             Assert.Equal(Path.Combine("sub", "a.ant"), r.Name);
             Assert.Equal(PathOf(Path.Combine("sub", "a.ant")), r.FilePath);
             Assert.Equal((group.Id, 3, 2, 1, true), (r.IdGroup, r.OpenCount, r.EditCount, r.ListenCount, r.Accepted));
+
+            // A new workspace has no file yet, so its Save asks for one instead of overwriting w.antw.
+            Assert.True(loaded.New());
+            Assert.Equal(string.Empty, loaded.FilePath);
         }
 
         [Fact]

@@ -61,6 +61,7 @@ namespace AnnotationPro.Logic {
 			// removed group.
 			this.Clear();
 			this.Groups.Clear();
+			filePath = string.Empty;
 			isModified = false;
 			
 			return true;
