@@ -165,6 +165,23 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void EmbeddedAudioLinksToItsFileBesideTheAnnotation()
+        {
+            var a = new Annotation();
+            a.New();
+            a.Save(PathOf("a.ant"));
+            AudioFileObject audioFile = a.InsertAudioFile(WriteWav("voice.wav", 8000, 1, new short[] { 1 }), false);
+            string embedded = a.AudioFileToPath(audioFile);
+            Assert.True(File.Exists(embedded));
+
+            // The file name is kept relative to the annotation, not to the working directory.
+            a.AudioEmbedToExternal(audioFile);
+            Assert.True(audioFile.External);
+            Assert.False(File.Exists(embedded));
+            a.Close();
+        }
+
+        [Fact]
         public void WorkspaceKeepsGroupsAndItems()
         {
             var ws = new WorkspaceItemCollection { FilePath = PathOf("w.antw") };

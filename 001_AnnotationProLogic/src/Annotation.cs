@@ -639,7 +639,7 @@ namespace AnnotationPro.Logic
             if (audioFile == null || !audioFile.External)
                 return;
 
-            string sourceFile = audioFile.FileName;
+            string sourceFile = AudioFileToPath(audioFile);
             if (!File.Exists(sourceFile))
             {
                 Utils.Info("External file doesn't exists. Can't import to ANT file.");
@@ -674,7 +674,7 @@ namespace AnnotationPro.Logic
 
             // The external file must still exist before the embedded copy is deleted, so the audio
             // is not lost.
-            if (!File.Exists(audioFile.FileName))
+            if (!File.Exists(Utils.GetAbsolutePath(GetAnnotationFileFolder(), audioFile.FileName)))
             {
                 Utils.Info("External file doesn't exists. Can't link to external audio.");
                 return;
@@ -756,7 +756,7 @@ namespace AnnotationPro.Logic
         /// </summary>
         public void RemoveAudioFile(AudioFileObject audioFile)
         {
-            string sourceFile = audioFile.FileName;
+            string sourceFile = Utils.GetAbsolutePath(GetAnnotationFileFolder(), audioFile.FileName);
 
             if (!audioFile.External)
             {
