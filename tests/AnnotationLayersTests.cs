@@ -157,6 +157,24 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void UndoKeepsTheLayerOrder()
+        {
+            for (int i = 1; i < 8; i++)
+            {
+                var layer = new LayerObject { Name = "L" + i };
+                for (int j = 0; j < 300; j++)
+                    layer.Segments.Add(new SegmentObject(j * 100, 100, "s"));
+                Annotation.Layers.Add(layer);
+            }
+            Annotation.IsModified = true;
+            List<string> names = Annotation.Layers.ConvertAll(l => l.Name);
+
+            editor.AddNewLayer();
+            editor.Undo();
+            Assert.Equal(names, Annotation.Layers.ConvertAll(l => l.Name));
+        }
+
+        [Fact]
         public void AStuckNeighbourFollowsTheBoundaryOnlyWhileItIsDragged()
         {
             LayerObject layer = Layer((12800, 25600, "a"), (25600, 38400, "b"));

@@ -319,9 +319,8 @@ namespace AnnotationPro.Logic
         {
             LayerCollection newLayers = new LayerCollection();
             newLayers.Description = this.Description;
-            // Layers are copied in parallel, so the order of the copy does not follow the source
-            // order.
-            Parallel.ForEach(this, layer =>
+            // Layers are copied in the source order.
+            foreach (LayerObject layer in this)
             {
                 LayerObject newLayer = layer.Copy(withSegments);
                 if (withId)
@@ -341,7 +340,7 @@ namespace AnnotationPro.Logic
                 {
                     newLayers.Add(newLayer);
                 }
-            });
+            }
 
             return newLayers;
         }
