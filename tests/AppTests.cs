@@ -209,6 +209,19 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void AnAnnotationOpenedAfterDecliningToSaveIsUnmodified()
+        {
+            Start(MakeAnt("first.ant"));
+            Annotation.IsModified = true;
+            string second = MakeAnt("second.ant");
+
+            WhenDialogShows(dialog => Press(dialog, "No"));
+            Editor.OpenAnnotation(second);
+            Assert.Equal(second, Annotation.FilePath);
+            Assert.False(Editor.IsAnnotationModified);
+        }
+
+        [Fact]
         public void PanelTogglesShowAndHideTheirPanels()
         {
             Start();

@@ -453,8 +453,9 @@ namespace AnnotationPro.Logic
             #endregion
 
             // The flag is cleared before the old data is dropped so that the prompt above is not
-            // repeated for the discarded annotation.
-            IsModified = false;
+            // repeated for the discarded annotation; silently, as IsModified ignores it while the
+            // editor has Loading set.
+            SetModifiedSilent(false);
 
             // ClearTempFiles also empties FilePath and DataFolder, so both are assigned only after
             // it.
