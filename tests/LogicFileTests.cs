@@ -165,6 +165,23 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void EmbeddedAudioLinksToItsFileBesideTheAnnotation()
+        {
+            var a = new Annotation();
+            a.New();
+            a.Save(PathOf("a.ant"));
+            AudioFileObject audioFile = a.InsertAudioFile(WriteWav("voice.wav", 8000, 1, new short[] { 1 }), false);
+            string embedded = a.AudioFileToPath(audioFile);
+            Assert.True(File.Exists(embedded));
+
+            // The file name is kept relative to the annotation, not to the working directory.
+            a.AudioEmbedToExternal(audioFile);
+            Assert.True(audioFile.External);
+            Assert.False(File.Exists(embedded));
+            a.Close();
+        }
+
+        [Fact]
         public void WorkspaceKeepsGroupsAndItems()
         {
             var ws = new WorkspaceItemCollection { FilePath = PathOf("w.antw") };
@@ -185,6 +202,10 @@ namespace AnnotationPro.Tests
             Assert.Equal(Path.Combine("sub", "a.ant"), r.Name);
             Assert.Equal(PathOf(Path.Combine("sub", "a.ant")), r.FilePath);
             Assert.Equal((group.Id, 3, 2, 1, true), (r.IdGroup, r.OpenCount, r.EditCount, r.ListenCount, r.Accepted));
+
+            // A new workspace has no file yet, so its Save asks for one instead of overwriting w.antw.
+            Assert.True(loaded.New());
+            Assert.Equal(string.Empty, loaded.FilePath);
         }
 
         [Fact]

@@ -453,8 +453,9 @@ namespace AnnotationPro.Logic
             #endregion
 
             // The flag is cleared before the old data is dropped so that the prompt above is not
-            // repeated for the discarded annotation.
-            IsModified = false;
+            // repeated for the discarded annotation; silently, as IsModified ignores it while the
+            // editor has Loading set.
+            SetModifiedSilent(false);
 
             // ClearTempFiles also empties FilePath and DataFolder, so both are assigned only after
             // it.
@@ -639,7 +640,7 @@ namespace AnnotationPro.Logic
             if (audioFile == null || !audioFile.External)
                 return;
 
-            string sourceFile = audioFile.FileName;
+            string sourceFile = AudioFileToPath(audioFile);
             if (!File.Exists(sourceFile))
             {
                 Utils.Info("External file doesn't exists. Can't import to ANT file.");
@@ -674,7 +675,7 @@ namespace AnnotationPro.Logic
 
             // The external file must still exist before the embedded copy is deleted, so the audio
             // is not lost.
-            if (!File.Exists(audioFile.FileName))
+            if (!File.Exists(Utils.GetAbsolutePath(GetAnnotationFileFolder(), audioFile.FileName)))
             {
                 Utils.Info("External file doesn't exists. Can't link to external audio.");
                 return;
@@ -756,7 +757,7 @@ namespace AnnotationPro.Logic
         /// </summary>
         public void RemoveAudioFile(AudioFileObject audioFile)
         {
-            string sourceFile = audioFile.FileName;
+            string sourceFile = Utils.GetAbsolutePath(GetAnnotationFileFolder(), audioFile.FileName);
 
             if (!audioFile.External)
             {
