@@ -7,6 +7,7 @@ using AnnotationPro.Logic;
 using AnnotationPro.Presentation;
 using Xunit;
 using AppSettings = AnnotationPro.App.Properties.Settings;
+using static AnnotationPro.Tests.Ui;
 
 namespace AnnotationPro.Tests
 {
@@ -113,8 +114,6 @@ namespace AnnotationPro.Tests
             };
             timer.Start();
         }
-
-        private static Control[] All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c))).ToArray();
 
         private static void Press(Form dialog, string button)
             => All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();

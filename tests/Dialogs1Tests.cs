@@ -10,6 +10,7 @@ using AnnotationPro.Presentation;
 using AnnotationPro.Shared;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
+using static AnnotationPro.Tests.Ui;
 
 namespace AnnotationPro.Tests
 {
@@ -48,8 +49,6 @@ namespace AnnotationPro.Tests
         }
 
         private static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().Single(f => f.Visible);
-
-        private static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
 
         /// <summary>Runs the job; the modal dialog it opens is driven from a timer and closed with OK.</summary>
         private static void WithDialog<T>(Action job, Action<T> drive) where T : Form
@@ -225,7 +224,7 @@ namespace AnnotationPro.Tests
         public void SegmentListPickSelectsTheSegmentInTheEditor()
         {
             LayerObject layer = AddLayer("Words", (0, 4410, "one"), (4410, 4410, "two"));
-            var button = (ToolStripButton)AllControls(editor).OfType<ToolStrip>().SelectMany(t => t.Items.Find("buttonSegmentList", false)).Single();
+            var button = (ToolStripButton)All(editor).OfType<ToolStrip>().SelectMany(t => t.Items.Find("buttonSegmentList", false)).Single();
 
             button.PerformClick();
             var list = Find<ListView>(Open<FormSegmentList>(), "listViewSegments");
@@ -250,8 +249,5 @@ namespace AnnotationPro.Tests
             Assert.Equal(new[] { "10 10", "0 100" }, Find<ListView>(form, "listViewResult").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + " " + i.SubItems[3].Text));
             Assert.Equal("A / B: mean boundary difference " + 30.0.ToString("0.0") + " ms", Find<Label>(form, "labelResult").Text);
         }
-
-        private static IEnumerable<Control> AllControls(Control parent)
-            => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
     }
 }

@@ -8,6 +8,7 @@ using AnnotationPro.Logic;
 using AnnotationPro.Presentation;
 using AnnotationPro.Shared;
 using Xunit;
+using static AnnotationPro.Tests.Ui;
 
 namespace AnnotationPro.Tests
 {
@@ -65,21 +66,6 @@ namespace AnnotationPro.Tests
             timer.Start();
         }
 
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Descendants(child))
-                    yield return grandChild;
-            }
-        }
-
         /// <summary>
         /// Types a path into the (managed, under Mono) open- or save-file dialog and presses Open
         /// or Save.
@@ -88,8 +74,8 @@ namespace AnnotationPro.Tests
         {
             WhenShown<Form>(dialog =>
             {
-                Descendants(dialog).OfType<ComboBox>().Single(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
-                Descendants(dialog).OfType<Button>().First(button => button.Text == "Open" || button.Text == "Save").PerformClick();
+                All(dialog).OfType<ComboBox>().Single(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
+                All(dialog).OfType<Button>().First(button => button.Text == "Open" || button.Text == "Save").PerformClick();
             }, dialog => dialog.GetType().Name == "DialogForm");
         }
 
@@ -114,7 +100,7 @@ namespace AnnotationPro.Tests
         /// </summary>
         private static void Click(Control owner, string item)
         {
-            Descendants(owner).OfType<ToolStrip>().SelectMany(strip => Items(strip.Items)).Single(i => i.Name == item).PerformClick();
+            All(owner).OfType<ToolStrip>().SelectMany(strip => Items(strip.Items)).Single(i => i.Name == item).PerformClick();
         }
 
         private static void PressEnter(Control control)
@@ -245,7 +231,7 @@ namespace AnnotationPro.Tests
                     grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(category => category.GridItems.Cast<GridItem>())
                         .Single(item => item.Label == "EmailForSendSession");
 
-                    TextBox box = Descendants(grid).OfType<TextBox>().Single();
+                    TextBox box = All(grid).OfType<TextBox>().Single();
                     box.Focus();
                     box.Text = "lab@localhost";
                     PressEnter(box);

@@ -15,6 +15,7 @@ using AnnotationPro.Shared;
 using PluginCatalog;
 using Xunit;
 using AppSettings = AnnotationPro.App.Properties.Settings;
+using static AnnotationPro.Tests.Ui;
 
 namespace AnnotationPro.Tests
 {
@@ -62,8 +63,6 @@ namespace AnnotationPro.Tests
         }
 
         private AnnotationEditor Editor => (AnnotationEditor)form.Controls.Find("annotationEditor1", true)[0];
-
-        private static Control[] All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c))).ToArray();
 
         /// <summary>
         /// Opens the main window; a timer, which ticks inside any dialog's own loop, fills the New
