@@ -1132,7 +1132,7 @@ namespace AnnotationPro.Presentation
                         graphics.DrawLine(pen, minorX, ScreenRullerHeight - 2, minorX, ScreenRullerHeight - 1);
                     }
 
-                    string time = synchronizer.MilisecondsToString(synchronizer.SamplesToMiliseconds((int)logicX));
+                    string time = synchronizer.SamplesToTimeString((int)logicX);
                     SizeF textSize = graphics.MeasureString(time, SystemFonts.DefaultFont);
                     graphics.DrawString(time, SystemFonts.DefaultFont, brush, screenX - textSize.Width / 2, ScreenRullerHeight - 4 - textSize.Height);
                 }

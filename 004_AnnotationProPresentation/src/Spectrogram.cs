@@ -588,7 +588,7 @@ namespace AnnotationPro.Presentation
                         continue;
                     foreach (SegmentObject segment in layer.Segments)
                     {
-                        foreach (float boundary in new[] { segment.Start, segment.Start + segment.Duration })
+                        foreach (float boundary in new[] { segment.Start, segment.End })
                         {
                             int x = LogicXToScreen(boundary);
                             if (x >= 0 && x < ClientSize.Width)
