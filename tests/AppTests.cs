@@ -161,6 +161,58 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void StartsWithTheWorkspaceNamedOnTheCommandLineAndANewAnnotation()
+        {
+            var workspace = new WorkspaceItemCollection { FilePath = Path.Combine(dir, "corpus.antw") };
+            workspace.AddFile(MakeAnt("a.ant"));
+            Assert.True(workspace.Save());
+
+            Start(workspace.FilePath);
+
+            Assert.Equal(workspace.FilePath, Child<WorkspaceControl>("workspaceControl1").WorkspaceItems.FilePath);
+            Assert.True(Editor.WorkspaceVisible);
+            Assert.Single(Annotation.Layers);
+            Assert.Equal(30 * 44100, Editor.Synchronizer.DataServer.Audio.SamplesCount);
+        }
+
+        [Fact]
+        public void TheDecimalSeparatorSettingFormatsNumbers()
+        {
+            System.Globalization.CultureInfo old = System.Threading.Thread.CurrentThread.CurrentCulture;
+            AppSettings.Default.DecimalSeparator = ",";
+            try
+            {
+                Start();
+                Assert.Equal("1,5", 1.5.ToString());
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = old; }
+        }
+
+        [Fact]
+        public void SavingEditedEmbeddedAudioWritesItIntoTheAnnotationFile()
+        {
+            string wav = Path.Combine(dir, "voice.wav");
+            var wave = new Wave();
+            wave.LoadEmptyWave(1000);
+            wave.Save(wav);
+            string path = MakeAnt("embedded.ant");
+            var annotation = new Annotation();
+            annotation.Open(path);
+            annotation.InsertAudioFile(wav, false);
+            annotation.Save(path);
+            annotation.Close();
+
+            Start(path);
+            Editor.Synchronizer.DataServer.Audio.AppendSilence(10);
+            Menu("menuSave").PerformClick();
+            form.Close();
+
+            annotation.Open(path);
+            Assert.Equal(11 * 44100, Audio.ReadWaveSamplesCount(annotation.AudioFileToPath(annotation.AudioFiles.Single())));
+            annotation.Close();
+        }
+
+        [Fact]
         public void SaveAsWritesTheFileAndOpenReadsItBack()
         {
             Start();
@@ -240,6 +292,8 @@ namespace AnnotationPro.Tests
                 ("menuViewLayerList", () => Editor.LayerListVisible),
                 ("menuViewSpectrogram", () => Editor.SpectrogramVisible),
                 ("menuViewWaveform", () => Editor.WaveformVisible),
+                ("menuShowEditBorders", () => Editor.BorderChangeWithCursor),
+                ("menuCursorFollowEdit", () => Editor.CursorFollowEdit),
             };
 
             foreach (var panel in panels)

@@ -153,6 +153,7 @@ namespace AnnotationPro.App
 			}
 
             System.Windows.Forms.Application.CurrentCulture = Utils.GetCultureInfo();
+            System.Threading.Thread.CurrentThread.CurrentCulture = System.Windows.Forms.Application.CurrentCulture;
         }
 
 		/// <summary>
@@ -727,16 +728,20 @@ namespace AnnotationPro.App
 		}
 
 		/// <summary>
-		/// Audio and annotation are written only when modified. The workspace Save is always
-		/// called.
+		/// Audio and annotation are written only when modified; saved embedded audio writes the
+		/// annotation too. The workspace Save is always called.
 		/// </summary>
 		public void Save()
 		{
+			Boolean embeddedAudioSaved = false;
 			if (annotationEditor1.IsAudioModified)
 			{
 				annotationEditor1.SaveAudio();
+				// Embedded audio is saved to the data folder; the annotation file packs it again.
+				AnnotationPro.Logic.AudioFileObject audioFile = annotationEditor1.Synchronizer.DataServer.Annotation.AudioFiles.CurrentAudioFile;
+				embeddedAudioSaved = audioFile != null && !audioFile.External;
 			}
-			if (annotationEditor1.IsAnnotationModified)
+			if (annotationEditor1.IsAnnotationModified || embeddedAudioSaved)
 			{
 				annotationEditor1.SaveAnnotation();
 			}
@@ -1317,6 +1322,7 @@ namespace AnnotationPro.App
 			}
 			if (extension == ".antw")
 			{
+				New();
 				annotationEditor1.WorkspaceVisible = true;
 				workspaceControl1.Open(this.commandLineFileName);
 				return;
@@ -1897,6 +1903,16 @@ namespace AnnotationPro.App
 		private void menuFollowCursor_Click(object sender, EventArgs e)
 		{
 			annotationEditor1.FollowCursor = menuFollowCursor.Checked;
+		}
+
+		private void menuShowEditBorders_Click(object sender, EventArgs e)
+		{
+			annotationEditor1.BorderChangeWithCursor = menuShowEditBorders.Checked;
+		}
+
+		private void menuCursorFollowEdit_Click(object sender, EventArgs e)
+		{
+			annotationEditor1.CursorFollowEdit = menuCursorFollowEdit.Checked;
 		}
 
 		private void menuAutoRewind_Click(object sender, EventArgs e)
@@ -3650,17 +3666,21 @@ namespace AnnotationPro.App
 			// 
 			// menuCursorFollowEdit
 			// 
+			this.menuCursorFollowEdit.CheckOnClick = true;
 			this.menuCursorFollowEdit.Image = global::AnnotationPro.App.Properties.Resources.ImageCursorFollowEdit;
 			this.menuCursorFollowEdit.Name = "menuCursorFollowEdit";
 			this.menuCursorFollowEdit.Size = new System.Drawing.Size(274, 22);
 			this.menuCursorFollowEdit.Text = "Cursor Follow Edit";
+			this.menuCursorFollowEdit.Click += new System.EventHandler(this.menuCursorFollowEdit_Click);
 			// 
 			// menuShowEditBorders
 			// 
+			this.menuShowEditBorders.CheckOnClick = true;
 			this.menuShowEditBorders.Image = global::AnnotationPro.App.Properties.Resources.ImageBorderChangeWithCursor;
 			this.menuShowEditBorders.Name = "menuShowEditBorders";
 			this.menuShowEditBorders.Size = new System.Drawing.Size(274, 22);
 			this.menuShowEditBorders.Text = "Show Edit Borders";
+			this.menuShowEditBorders.Click += new System.EventHandler(this.menuShowEditBorders_Click);
 			// 
 			// toolStripSeparator41
 			// 

@@ -14,6 +14,8 @@ namespace AnnotationPro.App
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // A failed action is reported and the program goes on, as .NET does by default.
+            Application.ThreadException += (sender, e) => AnnotationPro.Shared.Utils.Info(e.Exception.Message);
             Application.Run(new FormApp(args.Length > 0 ? args[0] : string.Empty));
         }
     }
