@@ -157,6 +157,22 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void ResizeToAudioSelectionIsAnEditThatUndoTakesBack()
+        {
+            LayerObject layer = Layer((12800, 25600, "a"));
+            Drag(layer, 150, 150);
+            Annotation.IsModified = false;
+
+            synchronizer.SetSelection(this, 1000, 2000);
+            editor.ResizeToAudioSelection();
+            Assert.True(editor.IsAnnotationModified);
+            Assert.Equal((1000f, 2000f), (layer.Segments[0].Start, layer.Segments[0].End));
+
+            editor.Undo();
+            Assert.Equal((12800f, 25600f), (Annotation.Layers[0].Segments[0].Start, Annotation.Layers[0].Segments[0].End));
+        }
+
+        [Fact]
         public void UndoKeepsTheLayerOrder()
         {
             for (int i = 1; i < 8; i++)

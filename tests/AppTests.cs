@@ -260,6 +260,28 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
+        public void TypedCharactersAndEditCommandsReachTheLayersAfterASegmentIsSelected()
+        {
+            Start(MakeAnt("typing.ant"));
+            AnnotationLayers layers = Editor.AnnotationLayers;
+            layers.Focus();
+            LayerObject layer = Annotation.Layers[0];
+            layer.IsSelected = true;
+            layer.Segments[0].IsSelected = true;
+            Annotation.SendSelectionChanged(this, new AnnotationPro.Shared.EventHandlers.SelectionChangedEventArgs());
+
+            Assert.True(layers.Focused);
+            // Letters that are the main menu's mnemonics, and a space, are not taken by the menus.
+            foreach (char c in "eft h")
+            {
+                Message typed = Message.Create(layers.Handle, 0x102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero);
+                Assert.False(layers.PreProcessMessage(ref typed), c.ToString());
+            }
+            Menu("menuCut").PerformClick();
+            Assert.Equal("world", layer.Segments.Single().Label);
+        }
+
+        [Fact]
         public void AnAnnotationOpenedAfterDecliningToSaveIsUnmodified()
         {
             Start(MakeAnt("first.ant"));

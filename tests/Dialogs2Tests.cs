@@ -138,10 +138,10 @@ namespace AnnotationPro.Tests
 
             editor.FillPauses();
 
-            // The gaps 0-1 s and 2-3 s are filled; the 26 s after the last segment is too long.
-            var pauses = layer.Segments.Cast<SegmentObject>().Where(s => s.Label == "#$p").OrderBy(s => s.Start).ToList();
-            Assert.Equal(new[] { 0f, 2 * 44100f }, pauses.Select(s => s.Start));
-            Assert.All(pauses, s => Assert.Equal(44100f, s.Duration));
+            // The gaps 0-1 s and 2-3 s are filled, in the layer's order; the 26 s after the last
+            // segment is too long.
+            Assert.Equal(new[] { (0f, "#$p"), (44100f, "a"), (2 * 44100f, "#$p"), (3 * 44100f, "b") }, layer.Segments.Select(s => (s.Start, s.Label)));
+            Assert.All(layer.Segments, s => Assert.Equal(44100f, s.Duration));
         }
 
         [Fact]
@@ -321,6 +321,32 @@ namespace AnnotationPro.Tests
 
             Assert.True(refused);
             Assert.Equal(16000, Annotation.Samplerate);
+            // There is no audio beside it: the blank audio is made at the annotation's samplerate.
+            Assert.Equal(16000, editor.Synchronizer.DataServer.Audio.Samplerate);
+        }
+
+        [Fact]
+        public void TextGridToAntKeepsTheTextGridsTimesWithAudioOfAnotherSamplerate()
+        {
+            string wav = Path.Combine(dir, "voice.wav");
+            var wave = new Wave();
+            wave.LoadEmptyWave(5000, 16000);
+            wave.Save(wav);
+            editor.Synchronizer.DataServer.Audio.Open(wav);
+            string textGrid = Path.Combine(dir, "words.TextGrid");
+            File.WriteAllText(textGrid, "File type = \"ooTextFile\"\nObject class = \"TextGrid\"\n\nxmin = 0\nxmax = 5\ntiers? <exists>\nsize = 1\nitem []:\n" +
+                "    item [1]:\n        class = \"IntervalTier\"\n        name = \"Words\"\n        xmin = 0\n        xmax = 5\n        intervals: size = 1\n" +
+                "        intervals [1]:\n            xmin = 1\n            xmax = 4\n            text = \"word\"\n");
+
+            WhenFileDialogShown(textGrid);
+            // The converted file is written before the folder is shown, which Mono cannot do.
+            try { editor.ConvertTextGridToAnt(); } catch (System.ComponentModel.Win32Exception) { }
+
+            var converted = new Annotation();
+            converted.Open(Path.Combine(dir, "words.ant"));
+            SegmentObject word = converted.Layers.Single(layer => layer.Name == "Words").Segments.Single();
+            Assert.Equal((1f, 4f), (word.Start / converted.Samplerate, word.End / converted.Samplerate));
+            converted.Close();
         }
 
         [Fact]
@@ -347,6 +373,17 @@ namespace AnnotationPro.Tests
             // The 100 ms gap is under the 200 ms threshold: "a" reaches "b", no empty interval.
             Assert.True(refused);
             Assert.Contains("intervals: size = 4", File.ReadAllText(textGrid));
+        }
+
+        [Fact]
+        public void AudioScreenshotCanBePastedFromTheClipboard()
+        {
+            editor.Refresh();
+
+            editor.TakeAudioScreenshoot();
+
+            // Mono's X11 clipboard reads the image only now, when it is asked for it.
+            Assert.True(Clipboard.ContainsImage());
         }
 
         [Fact]

@@ -1141,6 +1141,7 @@ namespace AnnotationPro.Logic
                     layer.Segments.Add(new SegmentObject(rangeStart, t, pauseLabel));
             }
 
+            layer.Segments.Sort();
             this.IsModified = true;
         }
 

@@ -415,9 +415,9 @@ namespace AnnotationPro.Logic
 
         /// <summary>
         /// Returns true without creating anything when no audio is loaded. Otherwise it replaces
-        /// the audio with seconds of silence (3 -&gt; 3000 ms).
+        /// the audio with seconds of silence (3 -&gt; 3000 ms) at the samplerate.
         /// </summary>
-        public bool New(int seconds)
+        public bool New(int seconds, int samplerate = 44100)
         {
             if (this.Wave == null || !this.Wave.IsData) return true;
             if (IsPlaying == true) this.Stop();
@@ -437,7 +437,7 @@ namespace AnnotationPro.Logic
             }
 
             FilePath = string.Empty;
-            this.Wave.LoadEmptyWave(seconds * 1000);
+            this.Wave.LoadEmptyWave(seconds * 1000, samplerate);
             return true;
         }
 

@@ -526,11 +526,11 @@ namespace AnnotationPro.Logic
         /// <summary>
         ///  NEW AUDIO 
         /// </summary>
-        public void LoadEmptyWave(int miliseconds)
+        public void LoadEmptyWave(int miliseconds, int samplerate = 44100)
         {
             this.bitsPerSample = 16;
             this.channels = 2;
-            this.samplerate = 44100;
+            this.samplerate = samplerate;
 
             int sampleSize = (BitsPerSample / 8) * Channels;
             // Milliseconds are divided as integers first, so anything below 1000 gives no data and

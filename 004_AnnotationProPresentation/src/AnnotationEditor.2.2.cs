@@ -545,6 +545,7 @@ namespace AnnotationPro.Presentation
             // Duration is taken from the selection, so the segment covers exactly the selected
             // samples.
             mySegment.Duration = (synchronizer1.SelectionEnd - synchronizer1.SelectionStart);
+            this.Synchronizer.DataServer.Annotation.IsModified = true;
 
             annotationLayers1.Invalidate();
         }
@@ -1065,7 +1066,9 @@ namespace AnnotationPro.Presentation
 
         public void ImportTextGrid(String filePath)
         {
-            var newLayers = this.Synchronizer.DataServer.Annotation.ImportLayersFromTextGrid(filePath, this.Synchronizer.DataServer.Audio.Samplerate);
+            // Seconds become samples at the annotation's own rate, which a new annotation (TextGrid
+            // To ANT) keeps at 44100 Hz whatever the open audio's rate.
+            var newLayers = this.Synchronizer.DataServer.Annotation.ImportLayersFromTextGrid(filePath, this.Synchronizer.DataServer.Annotation.Samplerate);
 
             // A null result is reported to the user as a file with no layers.
             if (newLayers == null)

@@ -785,9 +785,9 @@ namespace AnnotationPro.Presentation
                     // its length in seconds is derived from the segment bounds divided by the
                     // samplerate.
                     if (segment == null)
-                        audio.New(30);
+                        audio.New(30, annotation.Samplerate);
                     else
-                        audio.New((int)(segment2.End / annotation.Samplerate + segment.Start / annotation.Samplerate));
+                        audio.New((int)(segment2.End / annotation.Samplerate + segment.Start / annotation.Samplerate), annotation.Samplerate);
                 }
             }
 

@@ -872,8 +872,9 @@ namespace AnnotationPro.Presentation
                     g.DrawLine(SystemPens.ControlLight, 0, 0, 0, screenshootBounds.Height);
                 }
 
-                // use the .Net framework to upload the bitmap to the clipboard!
-                Clipboard.SetImage(bmp);
+                // use the .Net framework to upload the bitmap to the clipboard! It gets a copy
+                // that outlives this block, as Mono's X11 clipboard reads it only when asked.
+                Clipboard.SetImage(new Bitmap(bmp));
             }
         }
 

@@ -1509,6 +1509,15 @@ namespace AnnotationPro.Presentation
         }
 
         /// <summary>
+        /// Every printable character and Backspace are typed into the selected segment's label
+        /// (OnKeyPress), so they must not go to the menus' mnemonics.
+        /// </summary>
+        protected override bool IsInputChar(char charCode)
+        {
+            return charCode == '\b' || !char.IsControl(charCode) || base.IsInputChar(charCode);
+        }
+
+        /// <summary>
         /// Delete deletes; Left and Right select the neighbouring segment; Up and Down select the
         /// layer above or below and its segment nearest the selected one (or the cursor).
         /// </summary>

@@ -68,10 +68,14 @@ namespace AnnotationPro.Presentation
             if (current == AudioFilesTabPage || current == ProjectTabPage || current == SegmentListTabPage)
                 return;
 
+            // Mono moves the focus to the tab control when its tab changes; the layers keep it.
+            bool layersFocused = annotationEditor.AnnotationLayers.Focused;
             if (annotationEditor.SelectedSegment != null)
                 PropertiesTabControl.SelectedTab = SegmentTabPage;
             else if (annotationEditor.SelectedLayer != null)
                 PropertiesTabControl.SelectedTab = LayerTabPage;
+            if (layersFocused)
+                annotationEditor.AnnotationLayers.Focus();
         }
     }
 }
