@@ -119,12 +119,14 @@ namespace AnnotationPro.Tests
         }
 
         [Fact]
-        public void PlaysWholeFileWhenNothingIsSelected()
+        public void PlaysWholeEightBitFileWhenNothingIsSelected()
         {
             WithUiContext(() =>
             {
                 var audio = new Audio();
                 audio.Open(ToneFile(0.5));
+                audio.Convert(Rate, 8, 1);
+                Assert.StartsWith("8 bit PCM", audio.WaveFormat);
                 audio.SelectionStart = audio.SelectionEnd = 0;
                 float last = 0;
                 bool stopped = false;
@@ -138,13 +140,18 @@ namespace AnnotationPro.Tests
             });
         }
 
+        /// <summary>
+        /// In 8-bit audio, whose silence is 128: the recording is silence at the wave's own rate,
+        /// and so is the audio that More Audio appends.
+        /// </summary>
         [Fact]
-        public void RecordsSilenceIntoTheWaveFromSelectionStart()
+        public void RecordsSilenceIntoTheEightBitWaveFromSelectionStart()
         {
             WithUiContext(() =>
             {
                 var audio = new Audio();
                 audio.Open(ToneFile(1));
+                audio.Convert(Rate, 8, 1);
                 audio.SelectionStart = 2000;
                 float end = 0;
                 bool stopped = false;
@@ -163,6 +170,9 @@ namespace AnnotationPro.Tests
                 Assert.Contains(Enumerable.Range(1800, 200), i => audio.GetValue(i, 0) != 0);
                 Assert.All(Enumerable.Range(2000, (int)end - 2000), i => Assert.Equal(0, audio.GetValue(i, 0)));
                 Assert.Contains(Enumerable.Range((int)end, 200), i => audio.GetValue(i, 0) != 0);
+
+                audio.AppendSilence(1);
+                Assert.All(Enumerable.Range(Rate, Rate), i => Assert.Equal(0, audio.GetValue(i, 0)));
             });
         }
 

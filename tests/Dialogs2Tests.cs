@@ -213,7 +213,7 @@ namespace AnnotationPro.Tests
                 dialog.Close();
             });
             Click(workspace, "buttonSessionManagement");
-            Assert.Equal(new[] { "Session Started" }, logged);
+            Assert.Equal(new[] { "Session Started", "Session Stopped" }, logged);
         }
 
         [Fact]

@@ -215,7 +215,7 @@ namespace AnnotationPro.Logic
             waveIn = new NAudio.Wave.WaveIn();
             // The input format follows the current wave, or 44100 Hz stereo when nothing is
             // loaded.
-            waveIn.WaveFormat = new NAudio.Wave.WaveFormat(this.Samplerate, this.Channels); 
+            waveIn.WaveFormat = new NAudio.Wave.WaveFormat(this.Samplerate, this.BitsPerSample, this.Channels); 
             waveIn.DataAvailable += WaveIn_DataAvailable;
             waveIn.RecordingStopped += WaveIn_RecordingStopped;
 

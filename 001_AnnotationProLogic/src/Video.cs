@@ -584,9 +584,10 @@ namespace AnnotationPro.Logic
                 dataNew[i] = data[i];
             }
 
+            // 8-bit PCM is silent at 128.
             for (int i = dataLength; i < appendDataSize; i++)
             {
-                dataNew[i] = 0;
+                dataNew[i] = (byte)(bitsPerSample == 8 ? 128 : 0);
             }
             data = dataNew;
 
@@ -661,9 +662,7 @@ namespace AnnotationPro.Logic
         [Category("Audio"), Description("Wave format")]
         public NAudio.Wave.WaveFormat WaveFormat
         {
-            // This WaveFormat constructor always reports 16-bit PCM, so playback matches only
-            // 16-bit data.
-            get { return new NAudio.Wave.WaveFormat(Samplerate, Channels); }
+            get { return new NAudio.Wave.WaveFormat(Samplerate, BitsPerSample, Channels); }
         }
 
         [Category("Audio"), Description("Position in data.")]

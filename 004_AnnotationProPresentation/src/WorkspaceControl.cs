@@ -611,7 +611,7 @@ namespace AnnotationPro.Presentation
         }
         /// <summary>
         /// When an options password is set, cancelling the dialog keeps the session running. The
-        /// icon is reset here because the timer may have stopped on the red image. LoadData shows
+        /// session log is stopped. The icon is reset here because the timer may have stopped on the red image. LoadData shows
         /// the real file names again.
         /// </summary>
         public void EndSession()
@@ -628,6 +628,7 @@ namespace AnnotationPro.Presentation
             }
 
             annotationEditor.InSessionMode = false;
+            annotationEditor.SessionEvents.Stop();
 
             //no more locking
             AnnotationEditor.Synchronizer.DataServer.InSessionMode = false;
