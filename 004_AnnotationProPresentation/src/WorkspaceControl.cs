@@ -611,8 +611,8 @@ namespace AnnotationPro.Presentation
         }
         /// <summary>
         /// When an options password is set, cancelling the dialog keeps the session running. The
-        /// session log is stopped. The icon is reset here because the timer may have stopped on the red image. LoadData shows
-        /// the real file names again.
+        /// session log is stopped. The icon is reset here because the timer may have stopped on
+        /// the red image. LoadData shows the real file names again.
         /// </summary>
         public void EndSession()
         {
