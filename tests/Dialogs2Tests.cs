@@ -325,14 +325,50 @@ namespace AnnotationPro.Tests
             Assert.Equal(16000, editor.Synchronizer.DataServer.Audio.Samplerate);
         }
 
-        [Fact]
-        public void TextGridToAntKeepsTheTextGridsTimesWithAudioOfAnotherSamplerate()
+        /// <summary>
+        /// Opens silence of the given length and samplerate as the audio, without the editor's
+        /// samplerate message.
+        /// </summary>
+        private void OpenWave(int milliseconds, int samplerate)
         {
             string wav = Path.Combine(dir, "voice.wav");
             var wave = new Wave();
-            wave.LoadEmptyWave(5000, 16000);
+            wave.LoadEmptyWave(milliseconds, samplerate);
             wave.Save(wav);
             editor.Synchronizer.DataServer.Audio.Open(wav);
+        }
+
+        [Fact]
+        public void NewAnnotationOverOpenAudioTakesItsSamplerate()
+        {
+            OpenWave(6000, 16000);
+
+            Assert.True(editor.NewAnnotation());
+            Annotation.Layers[0].Segments.Add(new SegmentObject(16000, 16000, "word"));
+            string textGrid = Path.Combine(dir, "a.TextGrid");
+            Annotation.ExportToTextGrid(textGrid, false, editor.Synchronizer.DataServer.Audio.SamplesCount, 0);
+
+            string[] lines = File.ReadAllLines(textGrid).Select(line => line.Trim()).ToArray();
+            Assert.Equal("xmax = 6", lines[4]);
+            Assert.Contains("xmin = 1", lines);
+            Assert.Contains("xmax = 2", lines);
+        }
+
+        [Fact]
+        public void NewAudioUnderAnAnnotationTakesItsSamplerate()
+        {
+            OpenWave(1000, 44100);
+            Annotation.Samplerate = 16000;
+
+            Assert.True(editor.NewAudio());
+
+            Assert.Equal(16000, editor.Synchronizer.DataServer.Audio.Samplerate);
+        }
+
+        [Fact]
+        public void TextGridToAntKeepsTheTextGridsTimesWithAudioOfAnotherSamplerate()
+        {
+            OpenWave(5000, 16000);
             string textGrid = Path.Combine(dir, "words.TextGrid");
             File.WriteAllText(textGrid, "File type = \"ooTextFile\"\nObject class = \"TextGrid\"\n\nxmin = 0\nxmax = 5\ntiers? <exists>\nsize = 1\nitem []:\n" +
                 "    item [1]:\n        class = \"IntervalTier\"\n        name = \"Words\"\n        xmin = 0\n        xmax = 5\n        intervals: size = 1\n" +

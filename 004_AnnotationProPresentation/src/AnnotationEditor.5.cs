@@ -686,11 +686,11 @@ namespace AnnotationPro.Presentation
         }
 
         /// <summary>
-        /// New audio is always 30 seconds long here.
+        /// New audio is always 30 seconds long here, at the annotation's samplerate.
         /// </summary>
         public bool NewAudio()
         {
-            if (!Synchronizer.DataServer.Audio.New(30))
+            if (!Synchronizer.DataServer.Audio.New(30, Synchronizer.DataServer.Annotation.Samplerate))
                 return false;
 
             return true;
@@ -707,6 +707,8 @@ namespace AnnotationPro.Presentation
                 Synchronizer.DataServer.Annotation.Loading = false;
                 return false;
             }
+            // The new annotation follows the open audio's samplerate, as in OpenAudio.
+            Synchronizer.DataServer.Annotation.Samplerate = Synchronizer.DataServer.Audio.Samplerate;
 
             // A new annotation always starts with one layer, styled with the current coordinate
             // style and included in frequency.
