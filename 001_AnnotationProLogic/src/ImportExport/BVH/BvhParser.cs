@@ -207,7 +207,7 @@ public class BvhParser
                                  Matrix4x4.CreateRotationX((Single)Math.PI * rotEulerOriginal.X / 180f);
 
                 // Kombiniere mit Alignment-Rotation
-                Matrix4x4 combined = alignment * rMat;
+                Matrix4x4 combined = rMat * alignment;
 
                 // Extrahiere Eulerwinkel daraus
                 if (Matrix4x4.Decompose(combined, out _, out Quaternion q, out _))
@@ -329,13 +329,13 @@ public class BvhParser
             }
         }
 
-        // Lokale Transformation: T(t) * R(r) * T(offset) in richtiger Reihenfolge!
+        // Lokale Transformation: R(r) * T(t) * T(offset) in richtiger Reihenfolge!
         Matrix4x4 localMatrix = Matrix4x4.Identity;
+        localMatrix *= CreateRotationMatrix(rotation);
         // Only joints with position channels get a translation; checking Xposition alone assumes
         // all three are present together.
         if (joint.Channels.Contains("Xposition"))
             localMatrix *= Matrix4x4.CreateTranslation(translation);
-        localMatrix *= CreateRotationMatrix(rotation);
         localMatrix *= Matrix4x4.CreateTranslation(new Vector3(offsetX, offsetY, offsetZ));
 
         // Local transform is applied before the parent's transform (row-vector convention).
