@@ -23,8 +23,8 @@ namespace AnnotationPro.Logic.ImportExport.WAV {
 				foreach (var segment in this.layer.Segments) {
 					var value = float.Parse(segment.Label);
 					// Maps min to -1 and max to 1, e.g. labels 0..10 with 5 give 0; equal labels
-					// make range zero and yield NaN.
-					var normalizedValue = 2 * (value - min) / range - 1;
+					// make range zero and yield silence.
+					var normalizedValue = range == 0 ? 0f : 2 * (value - min) / range - 1;
 					for (var i = 0; i < (int)segment.Duration; i++) {
 						writer.WriteSample(normalizedValue);
 					}
