@@ -342,8 +342,8 @@ namespace AnnotationPro.Logic
                 if (segment.Start >= start && segment.End <= end) usedSegments.Add(segment);
                 if (!onlySegmentsFullInRange)
                 {
-                    if (segment.Start < start && segment.End > start && segment.End < end) { usedSegments.Add(segment); continue; }
-                    if (segment.End > end && segment.Start > start && segment.Start < end) { usedSegments.Add(segment); continue; }
+                    if (segment.Start < start && segment.End > start && segment.End <= end) { usedSegments.Add(segment); continue; }
+                    if (segment.End > end && segment.Start >= start && segment.Start < end) { usedSegments.Add(segment); continue; }
                     if (segment.Start < start && segment.End > end) { usedSegments.Add(segment); continue; }
                 }
             }
@@ -367,7 +367,7 @@ namespace AnnotationPro.Logic
             foreach (SegmentObject segment in Segments)
             {
                 //nije u rezu
-                if(segment.End <= start || segment.Start > end) { removingSegments.Add(segment); continue; }
+                if(segment.End <= start || segment.Start >= end) { removingSegments.Add(segment); continue; }
                 //prelazi zlijeva
                 if (segment.Start < start && segment.End > start) { 
                     // Setting Start keeps Duration, which moves End, so the original End is saved
