@@ -58,7 +58,7 @@ namespace AnnotationPro.Logic
                 // Negative times are clamped to zero. A linked left neighbour's End follows this
                 // Start, so moving one edge also moves the shared boundary.
                 if (start < 0) start = 0;
-                if (this.LeftStickedNeighbour != null) LeftStickedNeighbour.End = start;
+                if (this.LeftStickedNeighbour != null && LeftStickedNeighbour.End != start) LeftStickedNeighbour.End = start;
             }
         }
 
