@@ -48,12 +48,12 @@ namespace AnnotationPro.Logic
                     float startTurn = float.Parse(turnNode.Attributes["startTime"].Value.Replace(".", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator));
                     float endTurn =float.Parse(turnNode.Attributes["endTime"].Value.Replace(".", NumberFormatInfo.CurrentInfo.NumberDecimalSeparator));
 
-                    // Greedy, but each tag sits on its own line and `.` stops at a newline, so
-                    // each match covers one line from <Sync.
-                    MatchCollection syncColl = Regex.Matches(turnNode.InnerXml, @"<Sync.*>");
+                    // Each match stops at the first >, so it covers exactly one Sync tag even when
+                    // tags sit next to each other.
+                    MatchCollection syncColl = Regex.Matches(turnNode.InnerXml, @"<Sync[^>]*>");
                     // Split leaves the text before the first Sync at index 0, so the label for
                     // Sync i is at i + 1.
-                    string[] segmentsText = Regex.Split(turnNode.InnerXml, @"<Sync.*>");
+                    string[] segmentsText = Regex.Split(turnNode.InnerXml, @"<Sync[^>]*>");
 
                     for (int i = 0; i < syncColl.Count; i++)
                     {
@@ -86,9 +86,8 @@ namespace AnnotationPro.Logic
 
         private string NormalizeLabel(string label)
         {
-            // Greedy: from the first < to the last /> on a line, everything between, including
-            // words, becomes one space.
-            label = Regex.Replace(label, @"<.*/>", " ");
+            // Each self-closing tag becomes one space; words between tags are kept.
+            label = Regex.Replace(label, @"<[^>]*/>", " ");
 
             label = label.Replace("\r", " ");
             label = label.Replace("\n", " ");
