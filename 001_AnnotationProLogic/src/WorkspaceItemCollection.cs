@@ -111,6 +111,7 @@ namespace AnnotationPro.Logic {
 			dataSet.ReadXml(fileName);
 			this.Clear();
 			this.Groups.Clear();
+			filePath = string.Empty;
 			LoadData(dataSet);
 
 			// The path is set after loading, so item names are stored exactly as read and resolved
@@ -177,14 +178,26 @@ namespace AnnotationPro.Logic {
 
 			// Store previous file path, so we know whether we need to change Items' paths to relative or not.
 			string previousFilePath = filePath;
+			List<string> itemPaths = new List<string>();
+			foreach (WorkspaceItemObject item in this)
+			{
+				itemPaths.Add(item.FilePath);
+			}
 			// Change FilePath.
 			filePath = dialog.FileName;
 
-			// Only a workspace that had no file gets rewritten; an existing relative name would
-			// otherwise be re-resolved against the wrong folder.
+			// A workspace that had no file gets its names made relative; an existing workspace has
+			// its resolved paths made relative to the new folder.
 			if (previousFilePath == string.Empty)
 			{
 				ChangePathsToRelatives();
+			}
+			else
+			{
+				for (int i = 0; i < itemPaths.Count; i++)
+				{
+					this[i].Name = itemPaths[i];
+				}
 			}
 
 			WorkspaceDataSet dataSet = new WorkspaceDataSet();
