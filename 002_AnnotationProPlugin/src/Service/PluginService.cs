@@ -24,7 +24,7 @@ namespace AnnotationPro.Plugin.Service
             StringBuilder sb = new StringBuilder();
             foreach (string line in lines)
             {
-                sb.AppendLine("builder.AppendLine(\"" + line.Replace("\"", "\\\"") + "\");");
+                sb.AppendLine("builder.AppendLine(\"" + line.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\");");
             }
             return sb.ToString();
         }
