@@ -576,7 +576,7 @@ namespace AnnotationPro.Presentation
             // if current is the first - do nothing
             // current is not the first
             int index = layers.IndexOf(selectedLayer);
-            if (index == 0)
+            if (index <= 0)
                 return;
 
             // Clearing first ensures the new layer is the only one selected when the nearest
