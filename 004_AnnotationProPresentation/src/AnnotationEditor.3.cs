@@ -832,14 +832,14 @@ namespace AnnotationPro.Presentation
 		{
 			// When the spectrogram is hidden, the capture starts at the waveform instead, so only
 			// the waveform is captured.
-			var spectroLocationOnScreen = this.spectrogram1.PointToScreen(this.spectrogram1.Location);
+			var spectroLocationOnScreen = this.spectrogram1.PointToScreen(Point.Empty);
 
 			if (!this.spectrogram1.Visible)
 			{
-				spectroLocationOnScreen = this.waveform1.PointToScreen(this.waveform1.Location);
+				spectroLocationOnScreen = this.waveform1.PointToScreen(Point.Empty);
 			}
 
-			var waveformLocationOnScreen = this.waveform1.PointToScreen(this.waveform1.Location);
+			var waveformLocationOnScreen = this.waveform1.PointToScreen(Point.Empty);
 			int width = this.waveform1.Width;
 			// Height spans from the top of the upper view to the bottom of the waveform, covering
 			// both views when both are shown.
