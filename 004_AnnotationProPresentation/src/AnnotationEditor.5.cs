@@ -559,11 +559,11 @@ namespace AnnotationPro.Presentation
         public void PlayStop()
         {
             // Session mode
-            if (InSessionMode && Options.Instance.MaxListenCountInSession != -1)
+            if (InSessionMode && Options.Instance.MaxListenCountInSession != -1 && !Synchronizer.DataServer.Audio.IsPlaying)
             {
-                // Every call that gets past this check counts as one listen, whatever the playback
-                // state. With a cap of 2, the first two calls go through and the third is refused
-                // until session mode is left.
+                // Every start of playback that gets past this check counts as one listen; stopping
+                // is never counted. With a cap of 2, the first two starts go through and the third
+                // is refused until session mode is left.
                 if (SessionListenCount >= Options.Instance.MaxListenCountInSession)
                 {
                     Utils.Info("You can listen every file " + Options.Instance.MaxListenCountInSession + " time(s)");
