@@ -46,6 +46,8 @@ namespace AnnotationPro.Presentation
 			{
 				File.Delete(errorsFile);
 			}
+			// Remove the previous run's output.csv, so only this run's results are read.
+			File.Delete(Path.Combine(modulePath, "output.csv"));
 
 			SegmentCollection result;
 
@@ -93,17 +95,26 @@ namespace AnnotationPro.Presentation
 				process.StartInfo.RedirectStandardError = true;
 				process.StartInfo.CreateNoWindow = true;
 
-				process.Start();
+				// Both streams are read asynchronously line by line, so neither pipe can fill;
+				// lines are reported only when progress is set.
+				process.OutputDataReceived += (sender, e) =>
+				{
+					if (progress != null && e.Data != null)
+					{
+						progress.Report(new SegmentateProgressModel() { IsOutput = true, Output = e.Data });
+					}
+				};
+				process.ErrorDataReceived += (sender, e) =>
+				{
+					if (progress != null && e.Data != null)
+					{
+						progress.Report(new SegmentateProgressModel() { IsError = true, Error = e.Data });
+					}
+				};
 
-				// ReadToEnd returns only once the module closes standard output, so this reports
-				// all output in one call, and error text is read only after that. Neither stream
-				// is read when progress is null.
-				while(progress != null && !(process.StandardOutput.EndOfStream)) {
-					progress.Report(new SegmentateProgressModel() { IsOutput = true, Output = process.StandardOutput.ReadToEnd() });
-				}
-				while (progress != null && !(process.StandardError.EndOfStream)) {
-					progress.Report(new SegmentateProgressModel() { IsError = true, Error = process.StandardError.ReadToEnd() });
-				}
+				process.Start();
+				process.BeginOutputReadLine();
+				process.BeginErrorReadLine();
 
 
 				// Timeout is in milliseconds; a module still running then is killed, and whatever
