@@ -203,13 +203,12 @@ namespace AnnotationPro.Presentation
 
             // This rewrites the user's text in place as a side effect of validation, and it does
             // so even when CheckCorrectFormat is false. For example, "3.14" becomes "3,14" in the
-            // control.
+            // control under a culture whose decimal separator is a comma.
             if (Type == FormatType.Double || Type == FormatType.Decimal)
             {
-                // After the rewrite the parse below succeeds only where the current culture
-                // accepts a comma in this position. In a culture that uses a point as the decimal
-                // separator, the comma may be read as a group separator or rejected.
-                textBox.Text = textBox.Text.Replace(".", ",");
+                // A point is replaced with the current culture's decimal separator, so the parse
+                // below reads it as the decimal separator.
+                textBox.Text = textBox.Text.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
             }
 
             // Format checking
