@@ -166,10 +166,10 @@ namespace AnnotationPro.Presentation
             if (Type == FormatType.Double ||
                 Type == FormatType.Decimal)
             {
-                // This rewrites the control's own text: "3.5" becomes "3,5" and stays that way on
-                // screen. Parsing then uses the current culture. The rewrite happens even when
+                // This rewrites the control's own text: a dot becomes the current culture's decimal
+                // separator and stays that way on screen. Parsing then uses the current culture. The rewrite happens even when
                 // CheckCorrectFormat is false. A changed Text raises TextChanged.
-                textBox.Text = textBox.Text.Replace(".", ",");
+                textBox.Text = textBox.Text.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             }
 
             ///
