@@ -796,6 +796,12 @@ namespace AnnotationPro.Presentation
 
         private void DrawWaveform(Graphics g)
         {
+            if (this.Synchronizer == null || this.Synchronizer.DataServer == null ||
+                this.Synchronizer.DataServer.Audio == null)
+            {
+                return;
+            }
+
             int allowedAudioMaximum = Synchronizer.DataServer.Audio.Maximum / 2;
             float screenVerticalMagnifyingFactor = (ClientSize.Height - ScreenRullerHeight)
                / (float)Synchronizer.DataServer.Audio.Maximum;
@@ -1331,7 +1337,7 @@ namespace AnnotationPro.Presentation
 
         private void Waveform_MouseWheel(object sender, MouseEventArgs e)
         {
-            if (synchronizer == null)
+            if (synchronizer == null || !mouseWheelEnabled)
             {
                 return;
             }
@@ -1474,7 +1480,7 @@ namespace AnnotationPro.Presentation
                 }
             }
 
-            if (synchronizer != null)
+            if (synchronizer != null && synchronizer.DataServer != null)
             {
                 // Playback stops while the pointer is pressed. wasPlaying lets OnMouseUp resume it
                 // in editor mode.
@@ -1530,8 +1536,11 @@ namespace AnnotationPro.Presentation
                     // the start moved left. For example, 6610 samples at start 10000 dragged to
                     // 9000 gives 7610 samples and a zoom of 661 / 7610 ≈ 0.087.
                     double newLogicalWindowWidth = ClientSize.Width / synchronizer.ZoomFactorX + prevViewWindowStart - logicX;
-                    Synchronizer.SetZoomFactorX(this, (float)(ClientSize.Width / newLogicalWindowWidth));
-                    Synchronizer.SetStartViewPosition(this, (float)logicX);
+                    if (newLogicalWindowWidth > 0)
+                    {
+                        Synchronizer.SetZoomFactorX(this, (float)(ClientSize.Width / newLogicalWindowWidth));
+                        Synchronizer.SetStartViewPosition(this, (float)logicX);
+                    }
 
                     Cursor = Cursors.SizeWE;
                     Invalidate();
@@ -1548,7 +1557,10 @@ namespace AnnotationPro.Presentation
                     float newViewWindowWidth = newViewWindowEnd - synchronizer.StartViewPosition;
                     // The start stays put and only the zoom changes, so the window grows or
                     // shrinks from its right edge.
-                    synchronizer.SetZoomFactorX(this, ClientSize.Width / newViewWindowWidth);
+                    if (newViewWindowWidth > 0)
+                    {
+                        synchronizer.SetZoomFactorX(this, ClientSize.Width / newViewWindowWidth);
+                    }
 
                     Cursor = Cursors.SizeWE;
                     Invalidate();
