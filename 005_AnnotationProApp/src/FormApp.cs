@@ -988,9 +988,9 @@ namespace AnnotationPro.App
             try
             {
 
-                // An on-disk build is loaded by path so that the resolver below can find
-                // dependencies in its folder.
-                var asm = p.GenerateInMemory ? results.CompiledAssembly : Assembly.LoadFrom(p.OutputAssembly);
+                // An on-disk build is loaded from its bytes so the file stays unlocked for the
+                // next build. The resolver below finds dependencies in its folder.
+                var asm = p.GenerateInMemory ? results.CompiledAssembly : Assembly.Load(File.ReadAllBytes(p.OutputAssembly));
 
                 // The resolver stays registered through instance creation and every Run call,
                 // since dependencies can load lazily while the plugin executes. The script folder
