@@ -839,16 +839,16 @@ namespace AnnotationPro.Presentation
 
         public void TakeAudioScreenshoot()
         {
-            Point spectrogramLocation = spectrogram1.PointToScreen(spectrogram1.Location);
+            Point spectrogramLocation = spectrogram1.PointToScreen(Point.Empty);
 
             // When the spectrogram is hidden, the capture starts at the waveform, so only the
             // waveform is taken.
             if (!spectrogram1.Visible)
             {
-                spectrogramLocation = waveform1.PointToScreen(waveform1.Location);
+                spectrogramLocation = waveform1.PointToScreen(Point.Empty);
             }
 
-            Point waveformLocation = waveform1.PointToScreen(waveform1.Location);
+            Point waveformLocation = waveform1.PointToScreen(Point.Empty);
 
             int width = waveform1.Width;
 
