@@ -414,7 +414,7 @@ namespace AnnotationPro.Presentation
 
 			int index = layers.IndexOf(selectedLayer);
 			// The first layer has no previous layer, so the selection is left unchanged.
-			if (index == 0)//if this is the first layer, do nothing
+			if (index <= 0)//if this is the first layer, do nothing
 				return;
 
 			anno.ClearSelection(true, true);
