@@ -79,6 +79,14 @@ namespace AnnotationPro.Tests
             }, dialog => dialog.GetType().Name == "DialogForm");
         }
 
+        /// <summary>
+        /// Presses the button with this text in the next message box.
+        /// </summary>
+        private void WhenMessageShown(string button)
+        {
+            WhenShown<Form>(box => All(box).OfType<Button>().First(b => b.Text == button).PerformClick(), box => box.GetType().Name == "MessageBoxForm");
+        }
+
         private static void Press(Form dialog, string button)
         {
             Find<Button>(dialog, button).PerformClick();
@@ -185,11 +193,25 @@ namespace AnnotationPro.Tests
             Assert.Equal(new[] { "a.ant", "b.ant" }, saved.Select(item => item.Name));
             Assert.All(saved, item => Assert.Equal(saved.Groups[0].Id, item.IdGroup));
 
+            // Saved again in another folder, the items still name the same files.
+            string copy = Path.Combine(dir, "copy", "corpus.antw");
+            Directory.CreateDirectory(Path.GetDirectoryName(copy));
+            WhenFileDialogShown(copy);
+            Click(workspace, "buttonSaveAsWorkspace");
+            saved.Open(copy);
+            Assert.Equal(new[] { "a.ant", "b.ant" }.Select(name => Path.Combine(dir, name)), saved.Select(item => Path.GetFullPath(item.FilePath)));
+
             Options.Instance.OptionsPassword = "secret";
             try
             {
                 Click(workspace, "buttonStartSession");
                 Assert.True(editor.InSessionMode);
+                // With one listen allowed, the listen can still be stopped.
+                Options.Instance.MaxListenCountInSession = 1;
+                WhenMessageShown("OK");
+                editor.PlayStop();
+                editor.PlayStop();
+                Assert.False(editor.Synchronizer.DataServer.Audio.IsPlaying);
                 WhenShown<FormPassword>(dialog =>
                 {
                     Find<TextBox>(dialog, "textBoxPassword").Text = "secret";
@@ -201,6 +223,7 @@ namespace AnnotationPro.Tests
             finally
             {
                 Options.Instance.OptionsPassword = string.Empty;
+                Options.Instance.MaxListenCountInSession = 0;
             }
 
             // The log, as Session Management shows it.
@@ -409,6 +432,22 @@ namespace AnnotationPro.Tests
             // The 100 ms gap is under the 200 ms threshold: "a" reaches "b", no empty interval.
             Assert.True(refused);
             Assert.Contains("intervals: size = 4", File.ReadAllText(textGrid));
+        }
+
+        [Fact]
+        public void CropKeepsTheSelectedAudioAndTheSegmentsInIt()
+        {
+            LayerObject layer = Annotation.Layers[0];
+            foreach (string label in new[] { "a", "b", "c" })
+                layer.Segments.Add(new SegmentObject(44100 * layer.Segments.Count, 44100, label));
+            editor.Synchronizer.SetSelection(editor, 44100, 2 * 44100);
+
+            WhenMessageShown("Yes");
+            editor.CropSelected();
+
+            // "c" starts where the selection ends, so it goes like "a".
+            Assert.Equal(new[] { (0f, "b") }, layer.Segments.Select(s => (s.Start, s.Label)));
+            Assert.Equal(44100, editor.Synchronizer.DataServer.Audio.SamplesCount);
         }
 
         [Fact]

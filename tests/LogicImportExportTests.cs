@@ -61,14 +61,16 @@ namespace AnnotationPro.Tests
         [Fact]
         public void BvhImportsJointPositionsPerFrame()
         {
-            Write("m.bvh", "HIERARCHY\nROOT Hip\n{\n OFFSET 0 0 0\n CHANNELS 3 Xposition Yposition Zposition\n JOINT Chest\n {\n" +
+            // In the third frame the root turns 90° about Z, which turns the chest's offset but
+            // not the root's own position.
+            Write("m.bvh", "HIERARCHY\nROOT Hip\n{\n OFFSET 0 0 0\n CHANNELS 6 Xposition Yposition Zposition Zrotation Xrotation Yrotation\n JOINT Chest\n {\n" +
                 "  OFFSET 0 10 0\n  CHANNELS 3 Zrotation Xrotation Yrotation\n  End Site\n  {\n   OFFSET 0 5 0\n  }\n }\n}\n" +
-                "MOTION\nFrames: 2\nFrame Time: 0.01\n1 2 3 0 0 0\n4 5 6 0 0 0\n");
+                "MOTION\nFrames: 3\nFrame Time: 0.01\n1 2 3 0 0 0 0 0 0\n4 5 6 0 0 0 0 0 0\n4 5 6 90 0 0 0 0 0\n");
             var options = new BvhImportOptions { CheckedJoints = { "Chest" }, ImportType = BvhImportType.Position };
 
             LayerObject layer = new Annotation().ImportLayersFromBVH(PathOf("m.bvh"), options, 1000).Single();
             Assert.Equal("ChestPositionXYZ", layer.Name);
-            Assert.Equal(new[] { $"{1:F2};{12:F2};{3:F2}", $"{4:F2};{15:F2};{6:F2}" }, Labels(layer));
+            Assert.Equal(new[] { $"{1:F2};{12:F2};{3:F2}", $"{4:F2};{15:F2};{6:F2}", $"{-6:F2};{5:F2};{6:F2}" }, Labels(layer));
             Assert.Equal((10f, 10f), (layer.Segments[1].Start, layer.Segments[1].Duration));
         }
 
@@ -76,11 +78,13 @@ namespace AnnotationPro.Tests
         public void TrsImportsOneSegmentPerSync()
         {
             Write("t.trs", "<?xml version=\"1.0\"?>\n<!DOCTYPE Trans SYSTEM \"trans-14.dtd\">\n<Trans><Episode><Section type=\"report\" startTime=\"0\" endTime=\"3.5\">\n" +
-                "<Turn startTime=\"0\" endTime=\"3.5\">\n<Sync time=\"0\"/>\nhello world\n<Sync time=\"1.5\"/>\nsecond\n</Turn>\n</Section></Episode></Trans>\n");
+                "<Turn startTime=\"0\" endTime=\"3.5\">\n<Sync time=\"0\"/>\n<Sync time=\"0.5\"/>\nhello <Event desc=\"n\"/> world <Event desc=\"n\"/>\n<Sync time=\"1.5\"/>\nsecond\n</Turn>\n</Section></Episode></Trans>\n");
 
             LayerObject layer = new Annotation().ImportLayerFromTRS(PathOf("t.trs"), 1000);
-            Assert.Equal(new[] { "hello world", "second" }, layer.Segments.Select(s => s.Label.Trim()));
-            Assert.Equal((1500f, 3500f), (layer.Segments[1].Start, layer.Segments[1].End));
+            // The silent stretch between the first two Syncs is a segment of its own, and an event
+            // tag in a line leaves the words around it.
+            Assert.Equal(new[] { "", "hello world", "second" }, layer.Segments.Select(s => s.Label.Trim()));
+            Assert.Equal(new[] { (0f, 500f), (500f, 1500f), (1500f, 3500f) }, layer.Segments.Select(s => (s.Start, s.End)));
         }
 
         [Fact]

@@ -59,6 +59,8 @@ namespace AnnotationPro.Tests
             answerTimer?.Dispose();
             foreach (string file in Directory.GetFiles(Utils.PluginsPath, id + "*"))
                 File.Delete(file);
+            if (Directory.Exists(Path.Combine(Utils.PluginsPath, id)))
+                Directory.Delete(Path.Combine(Utils.PluginsPath, id), true);
             Directory.Delete(dir, true);
         }
 
@@ -141,6 +143,22 @@ namespace AnnotationPro.Tests
             RunFromMenu(id, "Upper Case");
 
             Assert.Equal(new[] { "HELLO", "WORLD" }, OpenLabels);
+            Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void PluginInItsOwnFolderRunsItsChangedSourceTheNextTime()
+        {
+            Directory.CreateDirectory(Path.Combine(Utils.PluginsPath, id));
+            string name = Path.Combine(id, id + "#Mark");
+            Plugin(name, "editor.Synchronizer.DataServer.Annotation.Layers[0].Segments[0].Label += \"!\";\n");
+            Start(MakeAnt("a.ant", "hello"));
+
+            RunFromMenu(id, "Mark");
+            Plugin(name, "editor.Synchronizer.DataServer.Annotation.Layers[0].Segments[0].Label += \"?\";\n");
+            RunFromMenu(id, "Mark");
+
+            Assert.Equal(new[] { "hello!?" }, OpenLabels);
             Assert.Empty(messages);
         }
 
