@@ -16,17 +16,17 @@ namespace AnnotationPro.Tests
     /// The editor's and the workspace panel's dialogs, driven through their own controls while
     /// the program shows them modally.
     /// </summary>
-    public class Dialogs2Tests : IDisposable
+    public class EditorDialogsTests : IDisposable
     {
         private readonly Form form;
         private readonly AnnotationEditor editor;
         private readonly List<Timer> timers = new List<Timer>();
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ap-dialogs2-" + Guid.NewGuid());
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "ap-editor-dialogs-" + Guid.NewGuid());
 
         /// <summary>
         /// The editor in a window with a new annotation and audio, as FormApp.New makes them.
         /// </summary>
-        public Dialogs2Tests()
+        public EditorDialogsTests()
         {
             form = new Form { ClientSize = new Size(1000, 700) };
             editor = new AnnotationEditor { Dock = DockStyle.Fill };

@@ -18,12 +18,12 @@ namespace AnnotationPro.Tests
     /// The editor's dialogs driven through their own controls, with a real editor in a form holding
     /// a new annotation and new audio, as FormApp starts it.
     /// </summary>
-    public class Dialogs1Tests : LogicTestBase, IDisposable
+    public class AnalysisDialogsTests : LogicTestBase, IDisposable
     {
         private readonly Form host = new Form { Width = 1000, Height = 700 };
         private readonly AnnotationEditor editor = new AnnotationEditor { Dock = DockStyle.Fill };
 
-        public Dialogs1Tests()
+        public AnalysisDialogsTests()
         {
             host.Controls.Add(editor);
             host.Show();
@@ -171,7 +171,7 @@ namespace AnnotationPro.Tests
         [Fact]
         public void AutoSegmentationRunsAnExternalModuleAndAddsItsSegments()
         {
-            string moduleName = "dialogs1-" + Guid.NewGuid();
+            string moduleName = "analysis-dialogs-" + Guid.NewGuid();
             string folder = Path.Combine(Utils.SegmentationModulesPath, moduleName);
             new SegmentationModuleObject { Name = "Test", WordsExecuteCommand = "words.sh", SupportedModes = { SegmentationMode.Words } }.Save(folder);
             File.WriteAllText(Path.Combine(folder, "words.sh"), "#!/bin/sh\nprintf '0\\t0.5\\tone\\n0.5\\t0.5\\ttwo\\n' > output.csv\n");
