@@ -748,8 +748,7 @@ namespace AnnotationPro.Logic
 
         private string GetRelativeFilePathToAnnotationFile(string sourceFile, string filePath)
         {
-            string relativePath = Utils.GetRelativePath(sourceFile, this.GetAnnotationFileFolder(), true);
-            return relativePath;
+            return Utils.GetRelativePath(sourceFile, this.GetAnnotationFileFolder(), true);
         }
 
         /// <summary>
@@ -2351,7 +2350,7 @@ namespace AnnotationPro.Logic
         /// <summary>
         /// Get frequency list from layer and merge it with general frequency list.
         /// </summary>
-        private void GetFrequecyListFromLayer(LayerObject layer, Dictionary<string, int> frequencyList, bool groupByFiles)
+        private void AddWordFrequenciesFromLayer(LayerObject layer, Dictionary<string, int> frequencyList, bool groupByFiles)
         {
             foreach (SegmentObject segment in layer.Segments)
             {
@@ -2385,15 +2384,15 @@ namespace AnnotationPro.Logic
             LayerObject result = new LayerObject();
 
             char[] delimeters = new char[] { '\r', '\n' };
-            string[] text_Splited = text.Split(delimeters, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = text.Split(delimeters, StringSplitOptions.RemoveEmptyEntries);
 
             // Each line's length is 2646 samples per character, followed by a 44100-sample gap.
             // For example, "abc" lasts 7938 samples and the next line starts 52038 later.
-            int lineSizeInSamples = 2646; // samples per character
+            int samplesPerCharacter = 2646;
             int currentPosition = startInSamples;
-            foreach (string line in text_Splited)
+            foreach (string line in lines)
             {
-                int duration = line.Length * lineSizeInSamples;
+                int duration = line.Length * samplesPerCharacter;
                 SegmentObject segment = new SegmentObject(currentPosition, duration, line);
                 segment.IdLayer = result.Id;
                 result.Segments.Add(segment);
@@ -2407,10 +2406,10 @@ namespace AnnotationPro.Logic
             LayerObject result = new LayerObject();
 
             char[] delimeters = new char[] { '\r', '\n' };
-            string[] text_Splited = text.Split(delimeters, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = text.Split(delimeters, StringSplitOptions.RemoveEmptyEntries);
 
             int currentPosition = startInSamples;
-            foreach (string line in text_Splited)
+            foreach (string line in lines)
             {
                 SegmentObject segment = new SegmentObject(currentPosition, lineDurationInSamples, line);
                 segment.IdLayer = result.Id;
@@ -2429,18 +2428,18 @@ namespace AnnotationPro.Logic
                 // Between first select and lasts Selected
                 float totalDuration = 0;
                 SegmentCollection selectedSegments = new SegmentCollection();
-                bool additionalDurationDone = false;
+                bool firstSelectedFound = false;
                 SegmentObject lastSegment = null;
                 foreach (SegmentObject segment in layer.Segments)
                 {
                     // Only the first run of consecutive selected segments (in sorted order) is
                     // used. The first and last segments stay put.
-                    if (additionalDurationDone && !segment.IsSelected)
+                    if (firstSelectedFound && !segment.IsSelected)
                         break;
 
-                    if (!additionalDurationDone && segment.IsSelected)
+                    if (!firstSelectedFound && segment.IsSelected)
                     {
-                        additionalDurationDone = true;
+                        firstSelectedFound = true;
                         selectedSegments.Add(segment);
                     }
                     else if (segment.IsSelected)
@@ -3152,13 +3151,13 @@ namespace AnnotationPro.Logic
             {
                 foreach (LayerObject layer in Layers)
                     if (layer.IncludeInFrequency)
-                        GetFrequecyListFromLayer(layer, frequencyList, groupByFiles);
+                        AddWordFrequenciesFromLayer(layer, frequencyList, groupByFiles);
             }
             else if (Layers.Count > 0)
             {
                 // When no layer is flagged for frequency counting, only the first layer is
                 // counted.
-                GetFrequecyListFromLayer(Layers[0], frequencyList, groupByFiles);
+                AddWordFrequenciesFromLayer(Layers[0], frequencyList, groupByFiles);
             }
         }
 

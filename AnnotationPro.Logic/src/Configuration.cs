@@ -10,17 +10,15 @@ namespace AnnotationPro.Logic
         /// </summary>
         public ConfigurationObject ByKey(string key)
         {
-            ConfigurationObject item;
-            foreach (ConfigurationObject item_loopVariable in this)
+            foreach (ConfigurationObject item in this)
             {
-                item = item_loopVariable;
                 if (item.Key == key)
                     return item;
             }
 
-            item = new ConfigurationObject(key, string.Empty);
-            this.Add(item);
-            return item;
+            ConfigurationObject newItem = new ConfigurationObject(key, string.Empty);
+            this.Add(newItem);
+            return newItem;
         }
     }
 

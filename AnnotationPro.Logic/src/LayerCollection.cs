@@ -156,7 +156,7 @@ namespace AnnotationPro.Logic
         public SegmentObject FindLeftSnapTarget(SegmentObject segment, float minimumDistanceInSamples)
         {
             segment.SnapSide = SegmentObject.SnappingSide.None;
-            float pixels = minimumDistanceInSamples;
+            float closestDistance = minimumDistanceInSamples;
             SegmentObject result = null;
             foreach (LayerObject layer in this)
             {
@@ -169,9 +169,9 @@ namespace AnnotationPro.Logic
                         if (foreachSegment != segment && foreachSegment.IgnoreInSnap == false && foreachSegment != segment.LeftStickedNeighbour)
                         {
                             float length = Math.Abs(foreachSegment.Start - segment.Start);
-                            if (length < pixels)
+                            if (length < closestDistance)
                             {
-                                pixels = length;
+                                closestDistance = length;
                                 result = foreachSegment;
                                 // SnapSide is set on every better candidate as it is found, so
                                 // earlier candidates keep a stale side value after being beaten.
@@ -180,9 +180,9 @@ namespace AnnotationPro.Logic
                             }
 
                             length = Math.Abs(foreachSegment.End - segment.Start);
-                            if (length < pixels)
+                            if (length < closestDistance)
                             {
-                                pixels = length;
+                                closestDistance = length;
                                 result = foreachSegment;
                                 result.SnapSide = SegmentObject.SnappingSide.Right;
                                 segment.SnapSide = SegmentObject.SnappingSide.Left;
@@ -202,7 +202,7 @@ namespace AnnotationPro.Logic
         public SegmentObject FindRightSnapTarget(SegmentObject segment, float minimumDistanceInSamples)
         {
             segment.SnapSide = SegmentObject.SnappingSide.None;
-            float pixels = minimumDistanceInSamples;
+            float closestDistance = minimumDistanceInSamples;
             SegmentObject result = null;
             foreach (LayerObject layer in this)
             {
@@ -213,18 +213,18 @@ namespace AnnotationPro.Logic
                         if (foreachSegment != segment && foreachSegment.IgnoreInSnap == false && foreachSegment != segment.RightStickedNeighbour)
                         {
                             float length = Math.Abs(foreachSegment.Start - segment.End);
-                            if (length < pixels)
+                            if (length < closestDistance)
                             {
-                                pixels = length;
+                                closestDistance = length;
                                 result = foreachSegment;
                                 result.SnapSide = SegmentObject.SnappingSide.Left;
                                 segment.SnapSide = SegmentObject.SnappingSide.Right;
                             }
 
                             length = Math.Abs(foreachSegment.End - segment.End);
-                            if (length < pixels)
+                            if (length < closestDistance)
                             {
-                                pixels = length;
+                                closestDistance = length;
                                 result = foreachSegment;
                                 result.SnapSide = SegmentObject.SnappingSide.Right;
                                 segment.SnapSide = SegmentObject.SnappingSide.Right;
@@ -244,7 +244,7 @@ namespace AnnotationPro.Logic
         public SegmentObject FindSnapTarget(SegmentObject segment, float minimumDistanceInSamples)
         {
             segment.SnapSide = SegmentObject.SnappingSide.None;
-            float pixels = minimumDistanceInSamples;
+            float closestDistance = minimumDistanceInSamples;
             SegmentObject result = null;
             foreach (LayerObject layer in this)
             {
@@ -255,36 +255,36 @@ namespace AnnotationPro.Logic
                         if (foreachSegment != segment && foreachSegment.IgnoreInSnap == false)
                         {
                             float length = Math.Abs(foreachSegment.Start - segment.Start);
-                            if (length < pixels)
+                            if (length < closestDistance)
                             {
-                                pixels = length;
+                                closestDistance = length;
                                 result = foreachSegment;
                                 result.SnapSide = SegmentObject.SnappingSide.Left;
                                 segment.SnapSide = SegmentObject.SnappingSide.Left;
                             }
 
                             length = Math.Abs(foreachSegment.End - segment.Start);
-                            if (length < pixels)
+                            if (length < closestDistance)
                             {
-                                pixels = length;
+                                closestDistance = length;
                                 result = foreachSegment;
                                 result.SnapSide = SegmentObject.SnappingSide.Right;
                                 segment.SnapSide = SegmentObject.SnappingSide.Left;
                             }
 
                             length = Math.Abs(foreachSegment.Start - segment.End);
-                            if (length < pixels)
+                            if (length < closestDistance)
                             {
-                                pixels = length;
+                                closestDistance = length;
                                 result = foreachSegment;
                                 result.SnapSide = SegmentObject.SnappingSide.Left;
                                 segment.SnapSide = SegmentObject.SnappingSide.Right;
                             }
 
                             length = Math.Abs(foreachSegment.End - segment.End);
-                            if (length < pixels)
+                            if (length < closestDistance)
                             {
-                                pixels = length;
+                                closestDistance = length;
                                 result = foreachSegment;
                                 result.SnapSide = SegmentObject.SnappingSide.Right;
                                 segment.SnapSide = SegmentObject.SnappingSide.Right;

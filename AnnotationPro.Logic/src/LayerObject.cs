@@ -464,8 +464,7 @@ namespace AnnotationPro.Logic
             SegmentCollection segments = new SegmentCollection();
             foreach (SegmentObject segment in this)
             {
-                var segmentNew = segment.Copy();
-                segments.Add(segmentNew);
+                segments.Add(segment.Copy());
             }
             return segments;
             

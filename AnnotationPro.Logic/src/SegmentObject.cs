@@ -260,15 +260,15 @@ namespace AnnotationPro.Logic
 
             if (position <= this.Start + minimumDistance || position >= this.End - minimumDistance) return null;
 
-            SegmentObject GetNew = this.Copy();
-            GetNew.Start = position;
-            GetNew.End = this.End;
+            SegmentObject rightPart = this.Copy();
+            rightPart.Start = position;
+            rightPart.End = this.End;
             // This must come after the copy takes End, because shortening this first would lose
             // the original end.
             End = position;
             this.IsSelected = false;
 
-            return GetNew;
+            return rightPart;
 
         }
     
@@ -289,13 +289,13 @@ namespace AnnotationPro.Logic
                 if (Math.Abs(snapTarget.Start - this.Start) < snapDistance)
                 {
                     if (this.IsDragging)
-                        this.Start = (float)snapTarget.Start;
+                        this.Start = snapTarget.Start;
                     else
                     {
                         // Setting Start moves End along with it, so End is saved and restored to
                         // keep that edge in place.
                         var end = this.End;
-                        this.Start = (float)snapTarget.Start;
+                        this.Start = snapTarget.Start;
                         this.End = end;
                     }
                 }
@@ -307,10 +307,9 @@ namespace AnnotationPro.Logic
                 {
                     if (this.IsDragging)
                     {
-                        var d = this.Duration;
-                        this.Start = (float)snapTarget.Start - d;
+                        this.Start = snapTarget.Start - this.Duration;
                     }
-                    else this.End = (float)snapTarget.Start;
+                    else this.End = snapTarget.Start;
                 }
             }
             
@@ -319,11 +318,11 @@ namespace AnnotationPro.Logic
                 if (Math.Abs(snapTarget.End - this.Start) < snapDistance)
                 {
                     if (this.IsDragging)
-                        this.Start = (float)snapTarget.End;
+                        this.Start = snapTarget.End;
                     else
                     {
                         var end = this.End;
-                        this.Start = (float)snapTarget.End;
+                        this.Start = snapTarget.End;
                         this.End = end;
                     }
                 }
@@ -336,13 +335,12 @@ namespace AnnotationPro.Logic
                 {
                     if (this.IsDragging)
                     {
-                        var d = this.Duration;
-                        this.Start = (float)snapTarget.End - d;
+                        this.Start = snapTarget.End - this.Duration;
                         // Returns here so the edge-only assignment below is not also applied.
                         return;
                     }
 
-                    this.End = (float)snapTarget.End;
+                    this.End = snapTarget.End;
                 }
             }
 

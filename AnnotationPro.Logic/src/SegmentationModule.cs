@@ -18,8 +18,7 @@ namespace AnnotationPro.Logic
         {
             foreach (var modulePath in Directory.GetDirectories(Utils.SegmentationModulesPath))
             {
-                var m = SegmentationModuleObject.Load(modulePath);
-                this.Add(m);
+                this.Add(SegmentationModuleObject.Load(modulePath));
             }
         }
     }

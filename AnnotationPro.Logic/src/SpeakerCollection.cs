@@ -125,12 +125,12 @@ namespace AnnotationPro.Logic
             set { custom3 = value; }
         }
 
-        private string destription = string.Empty;
+        private string description = string.Empty;
 
         public string Description
         {
-            get { return destription; }
-            set { destription = value; }
+            get { return description; }
+            set { description = value; }
         }
 
         /// <summary>

@@ -318,23 +318,23 @@ namespace AnnotationPro.Logic
             writer.Write('R'); writer.Write('I'); writer.Write('F'); writer.Write('F');
             // fileLength is written as stored, so it must stay equal to dataLength + 36 for the
             // header to be consistent.
-            writer.Write((int)(fileLength));
+            writer.Write(fileLength);
             writer.Write('W'); writer.Write('A'); writer.Write('V'); writer.Write('E');
 
             //FORMAT CHUNK 8+16 = 24
             writer.Write('f'); writer.Write('m'); writer.Write('t'); writer.Write(' ');
-            writer.Write((int)16);      //number of next 16 bytes that compose wave spec data.
+            writer.Write(16);      //number of next 16 bytes that compose wave spec data.
             writer.Write((Int16)(1));   //format
             writer.Write((Int16)(channels));
-            writer.Write((int)(samplerate));
+            writer.Write(samplerate);
             // Byte rate = rate x block align, e.g. 44100 x 4 = 176400 for 16-bit stereo.
-            writer.Write((int)(samplerate * (bitsPerSample * channels / 8)));
+            writer.Write(samplerate * (bitsPerSample * channels / 8));
             writer.Write((Int16)(bitsPerSample * channels / 8));
             writer.Write((Int16)(bitsPerSample)); //8 or 16bit
 
             //DATA CHUNK 8
             writer.Write('d'); writer.Write('a'); writer.Write('t'); writer.Write('a');
-            writer.Write((int)(dataLength));
+            writer.Write(dataLength);
             writer.Write(data);
 
             writer.Close();
@@ -413,14 +413,14 @@ namespace AnnotationPro.Logic
             }
             else if (BitsPerSample == 32)
             {
-                bytes = BitConverter.GetBytes((Int32)value);
+                bytes = BitConverter.GetBytes(value);
             }
             else if (BitsPerSample == 64)
             {
                 bytes = BitConverter.GetBytes((Int64)value);
             } else
             {
-                bytes = BitConverter.GetBytes((Int32)value);
+                bytes = BitConverter.GetBytes(value);
             }
             
 
@@ -706,8 +706,7 @@ namespace AnnotationPro.Logic
         {
             int channelIndex = 0;
             // Inverse of the stream position setter; integer division drops any partial frame.
-            int sample = (streamPosition - (channelIndex * (bitsPerSample) / 8)) / ((channels * bitsPerSample) / 8);
-            return sample;
+            return (streamPosition - (channelIndex * (bitsPerSample) / 8)) / ((channels * bitsPerSample) / 8);
         }
 
         #endregion

@@ -29,7 +29,7 @@ public class DetectSoundService
         }
         
         SegmentObject segment = null;
-        Single lastSound = -1, lastSilence = -1;
+        Single lastSound = -1, soundRunStart = -1;
 
         // Segments are padded by 0.1 s on each side, e.g. 4410 samples at 44100 Hz.
         Single offset = 0.1f * audio.Samplerate;
@@ -43,17 +43,17 @@ public class DetectSoundService
                 lastSound = i;
                 // Sound run start; a segment opens only once the run has lasted longer than
                 // soundAfter seconds.
-                if (lastSilence == -1)
+                if (soundRunStart == -1)
                 {
-                    lastSilence = i;
+                    soundRunStart = i;
                 }
                 else
                 {
-                    if ((i - lastSilence) / audio.Samplerate > soundAfter)
+                    if ((i - soundRunStart) / audio.Samplerate > soundAfter)
                     {
                         if (segment == null)
                         {
-                            segment = new SegmentObject(lastSilence - offset, 1, "SOUND");
+                            segment = new SegmentObject(soundRunStart - offset, 1, "SOUND");
                         }
                     }
                 }
@@ -64,7 +64,7 @@ public class DetectSoundService
                 // segment and resets the run.
                 if ((i - lastSound) / audio.Samplerate > silenceAfter)
                 {
-                    lastSilence = -1;
+                    soundRunStart = -1;
                     if (segment != null)
                     {
                         segment.End = (lastSound + offset);

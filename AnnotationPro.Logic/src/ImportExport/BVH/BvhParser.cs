@@ -161,10 +161,10 @@ public class BvhParser
         Vector3 forward = Vector3.Normalize(new Vector3(chest.X - hip.X, 0f, chest.Z - hip.Z));
 
         // Zielrichtung: -Z-Achse
-        Vector3 from = new Vector3(0, 0, -1);
+        Vector3 targetDirection = new Vector3(0, 0, -1);
         // Acos gives only 0..π, so the sign of the 2D cross product decides the turn direction.
-        Single angle = (Single)Math.Acos(Vector3.Dot(forward, from));
-        if (forward.X * from.Z - forward.Z * from.X < 0)
+        Single angle = (Single)Math.Acos(Vector3.Dot(forward, targetDirection));
+        if (forward.X * targetDirection.Z - forward.Z * targetDirection.X < 0)
             angle = -angle;
 
         // Rotation & Translation zur Transformation der Hip auf Ursprung

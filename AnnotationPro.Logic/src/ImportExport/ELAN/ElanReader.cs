@@ -15,8 +15,7 @@ namespace AnnotationPro.Logic.ImportExport.ELAN {
 		public override LayerCollection Read() {
 			XElement root = XElement.Load(this.filePath);
 			this.LoadSlotDictionary(root);
-			LayerCollection layers = this.ReadLayers(root);
-			return layers;
+			return this.ReadLayers(root);
 		}
 
 		private void LoadSlotDictionary(XElement root) {
@@ -43,14 +42,14 @@ namespace AnnotationPro.Logic.ImportExport.ELAN {
 					// kinds are skipped.
 					if (annotation.Elements().First().Name == "ALIGNABLE_ANNOTATION") {
 						// is ALIGNABLE annotation
-						var aa = annotation.Element("ALIGNABLE_ANNOTATION");
+						var alignableElement = annotation.Element("ALIGNABLE_ANNOTATION");
 						var elanAnnotation = new ElanAlignableAnnotation {
-							Id = aa.Attribute("ANNOTATION_ID").Value,
-							TimeSlotRef1 = aa.Attribute("TIME_SLOT_REF1").Value,
-							TimeSlotRef2 = aa.Attribute("TIME_SLOT_REF2").Value,
-							AnnotationValue = aa.Element("ANNOTATION_VALUE").Value,
-							Start = this.ConvertTimeToSamples(this.slotDictionary[aa.Attribute("TIME_SLOT_REF1").Value], this.samplerate),
-							End = this.ConvertTimeToSamples(this.slotDictionary[aa.Attribute("TIME_SLOT_REF2").Value], this.samplerate)
+							Id = alignableElement.Attribute("ANNOTATION_ID").Value,
+							TimeSlotRef1 = alignableElement.Attribute("TIME_SLOT_REF1").Value,
+							TimeSlotRef2 = alignableElement.Attribute("TIME_SLOT_REF2").Value,
+							AnnotationValue = alignableElement.Element("ANNOTATION_VALUE").Value,
+							Start = this.ConvertTimeToSamples(this.slotDictionary[alignableElement.Attribute("TIME_SLOT_REF1").Value], this.samplerate),
+							End = this.ConvertTimeToSamples(this.slotDictionary[alignableElement.Attribute("TIME_SLOT_REF2").Value], this.samplerate)
 						};
 						SegmentObject segment = elanAnnotation.ToSegment();
 						layer.Segments.Add(segment);
@@ -61,11 +60,11 @@ namespace AnnotationPro.Logic.ImportExport.ELAN {
 						
 					} else if (annotation.Elements().First().Name == "REF_ANNOTATION") {
 						// is REF annotation
-						var ra = annotation.Element("REF_ANNOTATION");
+						var refElement = annotation.Element("REF_ANNOTATION");
 						var refAnnotation = new ElanRefAnnotation {
-							Id = ra.Attribute("ANNOTATION_ID").Value,
-							AnnotationRef = ra.Attribute("ANNOTATION_REF").Value,
-							AnnotationValue = ra.Element("ANNOTATION_VALUE").Value
+							Id = refElement.Attribute("ANNOTATION_ID").Value,
+							AnnotationRef = refElement.Attribute("ANNOTATION_REF").Value,
+							AnnotationValue = refElement.Element("ANNOTATION_VALUE").Value
 						};
 						// A reference to an annotation in a later tier, or one never read, is
 						// silently dropped.

@@ -44,8 +44,7 @@ namespace AnnotationPro.Logic.ImportExport.ELAN {
 			XElement header = new XElement("HEADER");
 			document.Add(header);
 
-			XElement timeOder = this.SlotDictionaryToXML();
-			document.Add(timeOder);
+			document.Add(this.SlotDictionaryToXML());
 
 			XElement linguisticType = new XElement("LINGUISTIC_TYPE");
 			document.Add(linguisticType);
