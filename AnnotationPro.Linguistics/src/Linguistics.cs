@@ -481,30 +481,30 @@ namespace AnnotationPro.Linguistics
                     // Label. For a Sampa file it is found by Label and supplies LabelCS. When
                     // nothing matches, the other label just copies this one, so both are always
                     // filled.
-                    Phone B = DefaultPhones.ByLabel(ph.LabelCS, true);
-                    if (B != null)
+                    Phone defaultPhone = DefaultPhones.ByLabel(ph.LabelCS, true);
+                    if (defaultPhone != null)
                     {
                         // Manner and Place are taken by reference from the default phone, so
                         // changing them through one phone changes them for every phone that shares
                         // that default.
-                        ph.Manner = B.Manner;
-                        ph.Pause = B.Pause;
-                        ph.Label = B.Label;
-                        ph.Place = B.Place;
-                        ph.Voice = B.Voice;
+                        ph.Manner = defaultPhone.Manner;
+                        ph.Pause = defaultPhone.Pause;
+                        ph.Label = defaultPhone.Label;
+                        ph.Place = defaultPhone.Place;
+                        ph.Voice = defaultPhone.Voice;
                     }
                     else ph.Label = ph.LabelCS;
                 }
                 else
                 {
-                    Phone B = DefaultPhones.ByLabel(ph.Label, false);
-                    if (B != null)
+                    Phone defaultPhone = DefaultPhones.ByLabel(ph.Label, false);
+                    if (defaultPhone != null)
                     {
-                        ph.Manner = B.Manner;
-                        ph.Pause = B.Pause;
-                        ph.LabelCS = B.LabelCS;
-                        ph.Place = B.Place;
-                        ph.Voice = B.Voice;
+                        ph.Manner = defaultPhone.Manner;
+                        ph.Pause = defaultPhone.Pause;
+                        ph.LabelCS = defaultPhone.LabelCS;
+                        ph.Place = defaultPhone.Place;
+                        ph.Voice = defaultPhone.Voice;
                     }
                     else ph.LabelCS = ph.Label;
                 }
@@ -606,7 +606,7 @@ namespace AnnotationPro.Linguistics
             string patternString;
             string standardPatternString;
             string phraseString;
-            bool flag;
+            bool spanClosed;
             //Remove pauses:
             foreach (Phone P in this)
             {
@@ -623,7 +623,7 @@ namespace AnnotationPro.Linguistics
             patternString = string.Empty;
             standardPatternString = string.Empty;
             phraseString = string.Empty;
-            flag = false;
+            spanClosed = false;
             for (int i = 0; i < shortPhoneCollection.Count; i++)
             {
                 Phone P = shortPhoneCollection[i];
@@ -670,9 +670,9 @@ namespace AnnotationPro.Linguistics
                 {
                     patternString += "V";
                     standardPatternString += "V";
-                    flag = true;
+                    spanClosed = true;
                 }
-                if (flag) //corpus, interview...
+                if (spanClosed) //corpus, interview...
                 {
                     int j = i;
                     // The two shortest spans need no pattern. In "VV" the second vowel starts a
@@ -728,7 +728,7 @@ namespace AnnotationPro.Linguistics
                                 patternString = string.Empty;
                                 standardPatternString = string.Empty;
                             }
-                    flag = false;
+                    spanClosed = false;
                 }
             }
             return true;
@@ -760,7 +760,6 @@ namespace AnnotationPro.Linguistics
         /// <seealso cref="ByLabel(string,bool)"/>
         public Phone ByID(long ID)
         {
-            Phone result = null;
             foreach (Phone P in this)
             {
                 if (P.ID == ID)
@@ -768,7 +767,7 @@ namespace AnnotationPro.Linguistics
                     return P;
                 }
             }
-            return result;
+            return null;
         }
         /// <summary>
         /// Loads phone definitions from a dataset.
@@ -881,7 +880,7 @@ namespace AnnotationPro.Linguistics
             ListDictionary SyllablesPerWord = new ListDictionary();
             int w = 0;
             int s = 0;
-            int MaxSyllables = 0;
+            int prosodicWordCount = 0;
             foreach (Phone P in this)
             {
                 if (transcriptionType == TranscriptionType.Segmentation && P.LabelCS == "sil") continue;
@@ -895,14 +894,14 @@ namespace AnnotationPro.Linguistics
                 if (P.WordInitial && P.ProsodicWordInitial)
                 {
                     WordTypeDictionary.Add(w, "P");
-                    if (MaxSyllables > 0)
+                    if (prosodicWordCount > 0)
                     {
                         // Because s is reset on the word-start phone only after being incremented,
                         // a count stored here includes the syllable start of the next word's first
                         // phone, when that phone is syllable-initial.
-                        SyllablesPerWord.Add(MaxSyllables - 1, s);
+                        SyllablesPerWord.Add(prosodicWordCount - 1, s);
                     }
-                    MaxSyllables++;
+                    prosodicWordCount++;
                     w++;
                     s = 0;
                 }
@@ -917,10 +916,10 @@ namespace AnnotationPro.Linguistics
             }
             // The last prosodic word has no following word start to close it, so its count is
             // stored here, with one added.
-            SyllablesPerWord.Add(MaxSyllables - 1, s + 1);
-            ListDictionary WordTypes = new ListDictionary();
+            SyllablesPerWord.Add(prosodicWordCount - 1, s + 1);
+            ListDictionary prosodicWords = new ListDictionary();
             w = 0;
-            MaxSyllables = 0;
+            prosodicWordCount = 0;
             string prosodicWord = string.Empty;
             foreach (char c in OrtographicText)
             {
@@ -936,12 +935,12 @@ namespace AnnotationPro.Linguistics
                     }
                     else
                     {
-                        MaxSyllables++;
+                        prosodicWordCount++;
                         // The running number after "#" keeps repeated words distinct, since
                         // ListDictionary.Add throws on a duplicate key. Example: "na" closed as
                         // the first word becomes "na#0".
-                        prosodicWord = prosodicWord.ToLower() + "#" + Convert.ToString(MaxSyllables - 1);
-                        WordTypes.Add(prosodicWord, MaxSyllables);
+                        prosodicWord = prosodicWord.ToLower() + "#" + Convert.ToString(prosodicWordCount - 1);
+                        prosodicWords.Add(prosodicWord, prosodicWordCount);
                         prosodicWord = string.Empty;
                     }
                 }
@@ -949,12 +948,12 @@ namespace AnnotationPro.Linguistics
             }
             if (prosodicWord != string.Empty)
             {
-                prosodicWord = prosodicWord.ToLower() + "#" + Convert.ToString(MaxSyllables);
-                WordTypes.Add(prosodicWord, MaxSyllables);
+                prosodicWord = prosodicWord.ToLower() + "#" + Convert.ToString(prosodicWordCount);
+                prosodicWords.Add(prosodicWord, prosodicWordCount);
             }
             ListDictionary AccentedSyllable = new ListDictionary();
             int i = 0;
-            foreach (DictionaryEntry entry in WordTypes)
+            foreach (DictionaryEntry entry in prosodicWords)
             {
                 // The "#n" suffix is removed again before comparing with the exceptions. The
                 // comparison is exact after lower-casing the table key, so an exception made of
@@ -992,7 +991,7 @@ namespace AnnotationPro.Linguistics
                 }
                 // The vowel test goes through the default phone found by LabelCS, so phones with
                 // no default never receive an accent.
-                Phone PX = DefaultPhones.ByLabel(P.LabelCS, true);
+                Phone defaultPhone = DefaultPhones.ByLabel(P.LabelCS, true);
                 int AccSyllableNumber = Convert.ToInt32(AccentedSyllable[ProsodicWordNumber - 1]);
                 if (AccSyllableNumber == -1)
                 {
@@ -1001,7 +1000,7 @@ namespace AnnotationPro.Linguistics
                     AccSyllableNumber = Convert.ToInt32(SyllablesPerWord[ProsodicWordNumber - 1]) - 1;
                     if (AccSyllableNumber == 0) AccSyllableNumber = 1;
                 }
-                if (SyllableNumber == AccSyllableNumber && PX != null && PX.Manner.Vowel)
+                if (SyllableNumber == AccSyllableNumber && defaultPhone != null && defaultPhone.Manner.Vowel)
                 {
                     P.WordAccent = "\"";
                 }
@@ -1102,8 +1101,8 @@ namespace AnnotationPro.Linguistics
             }
             transcriptionString = transcriptionString.Replace("  ", " ");
             transcriptionString = transcriptionString.Trim();
-            string[] labelList = transcriptionString.Split(' ');
-            foreach (string s in labelList)
+            string[] phoneIdStrings = transcriptionString.Split(' ');
+            foreach (string s in phoneIdStrings)
             {
                 // Any piece that is not a number makes Convert.ToInt32 throw.
                 Phone P = DefaultPhones.ByID(Convert.ToInt32(s));
@@ -1117,8 +1116,8 @@ namespace AnnotationPro.Linguistics
             }
             // Putting "#" in front of the first label makes RetrieveProperties mark it as the
             // start of a prosodic word. An empty string makes this[0] throw.
-            Phone Silence = this[0];
-            Silence.Label = "#" + Silence.Label;
+            Phone firstPhone = this[0];
+            firstPhone.Label = "#" + firstPhone.Label;
 
             RetrieveProperties(DefaultPhones);
         }
@@ -1208,67 +1207,67 @@ namespace AnnotationPro.Linguistics
         /// case, so "n_" and "N" style keys would clash only on the key side. Values keep their
         /// case.
         /// </summary>
-        private StringDictionary SegmentationTranscryptionDictionary = new StringDictionary();
-        private StringDictionary TranscryptionSegmentationDictionary = new StringDictionary();
+        private StringDictionary SegmentationTranscriptionDictionary = new StringDictionary();
+        private StringDictionary TranscriptionSegmentationDictionary = new StringDictionary();
         /// <summary>
         /// Default constructor.
         /// </summary>
         public TranscriptionDictionary()
         {
-            SegmentationTranscryptionDictionary.Add("a", "a");
-            SegmentationTranscryptionDictionary.Add("b", "b");
-            SegmentationTranscryptionDictionary.Add("ki", "c");
-            SegmentationTranscryptionDictionary.Add("d", "d");
-            SegmentationTranscryptionDictionary.Add("dz", "d^z");
-            SegmentationTranscryptionDictionary.Add("drz", "d^Z");
-            SegmentationTranscryptionDictionary.Add("dzi", "d^z'");
-            SegmentationTranscryptionDictionary.Add("e", "e");
-            SegmentationTranscryptionDictionary.Add("f", "f");
-            SegmentationTranscryptionDictionary.Add("g", "g");
-            SegmentationTranscryptionDictionary.Add("i", "i");
-            SegmentationTranscryptionDictionary.Add("gi", "J");
-            SegmentationTranscryptionDictionary.Add("j", "j");
-            SegmentationTranscryptionDictionary.Add("l", "l");
-            SegmentationTranscryptionDictionary.Add("m", "m");
-            SegmentationTranscryptionDictionary.Add("n", "n");
-            SegmentationTranscryptionDictionary.Add("n_", "N");
-            SegmentationTranscryptionDictionary.Add("ni", "n'");
-            SegmentationTranscryptionDictionary.Add("o", "o");
-            SegmentationTranscryptionDictionary.Add("p", "p");
-            SegmentationTranscryptionDictionary.Add("r", "r");
-            SegmentationTranscryptionDictionary.Add("s", "s");
-            SegmentationTranscryptionDictionary.Add("sz", "S");
-            SegmentationTranscryptionDictionary.Add("si", "s'");
-            SegmentationTranscryptionDictionary.Add("t", "t");
-            SegmentationTranscryptionDictionary.Add("c", "t^s");
-            SegmentationTranscryptionDictionary.Add("cz", "t^S");
-            SegmentationTranscryptionDictionary.Add("ci", "t^s'");
-            SegmentationTranscryptionDictionary.Add("u", "u");
-            SegmentationTranscryptionDictionary.Add("w", "v");
-            SegmentationTranscryptionDictionary.Add("l_", "w");
-            SegmentationTranscryptionDictionary.Add("h", "x");
-            SegmentationTranscryptionDictionary.Add("y", "y");
-            SegmentationTranscryptionDictionary.Add("z", "z");
-            SegmentationTranscryptionDictionary.Add("rz", "Z");
-            SegmentationTranscryptionDictionary.Add("zi", "z'");
-            SegmentationTranscryptionDictionary.Add("sil", "#$p");
+            SegmentationTranscriptionDictionary.Add("a", "a");
+            SegmentationTranscriptionDictionary.Add("b", "b");
+            SegmentationTranscriptionDictionary.Add("ki", "c");
+            SegmentationTranscriptionDictionary.Add("d", "d");
+            SegmentationTranscriptionDictionary.Add("dz", "d^z");
+            SegmentationTranscriptionDictionary.Add("drz", "d^Z");
+            SegmentationTranscriptionDictionary.Add("dzi", "d^z'");
+            SegmentationTranscriptionDictionary.Add("e", "e");
+            SegmentationTranscriptionDictionary.Add("f", "f");
+            SegmentationTranscriptionDictionary.Add("g", "g");
+            SegmentationTranscriptionDictionary.Add("i", "i");
+            SegmentationTranscriptionDictionary.Add("gi", "J");
+            SegmentationTranscriptionDictionary.Add("j", "j");
+            SegmentationTranscriptionDictionary.Add("l", "l");
+            SegmentationTranscriptionDictionary.Add("m", "m");
+            SegmentationTranscriptionDictionary.Add("n", "n");
+            SegmentationTranscriptionDictionary.Add("n_", "N");
+            SegmentationTranscriptionDictionary.Add("ni", "n'");
+            SegmentationTranscriptionDictionary.Add("o", "o");
+            SegmentationTranscriptionDictionary.Add("p", "p");
+            SegmentationTranscriptionDictionary.Add("r", "r");
+            SegmentationTranscriptionDictionary.Add("s", "s");
+            SegmentationTranscriptionDictionary.Add("sz", "S");
+            SegmentationTranscriptionDictionary.Add("si", "s'");
+            SegmentationTranscriptionDictionary.Add("t", "t");
+            SegmentationTranscriptionDictionary.Add("c", "t^s");
+            SegmentationTranscriptionDictionary.Add("cz", "t^S");
+            SegmentationTranscriptionDictionary.Add("ci", "t^s'");
+            SegmentationTranscriptionDictionary.Add("u", "u");
+            SegmentationTranscriptionDictionary.Add("w", "v");
+            SegmentationTranscriptionDictionary.Add("l_", "w");
+            SegmentationTranscriptionDictionary.Add("h", "x");
+            SegmentationTranscriptionDictionary.Add("y", "y");
+            SegmentationTranscriptionDictionary.Add("z", "z");
+            SegmentationTranscriptionDictionary.Add("rz", "Z");
+            SegmentationTranscriptionDictionary.Add("zi", "z'");
+            SegmentationTranscriptionDictionary.Add("sil", "#$p");
 
 
             // The second dictionary is filled with the same key to value pairs as the first, with
             // keys and values not swapped.
-            foreach (DictionaryEntry entry in SegmentationTranscryptionDictionary)
+            foreach (DictionaryEntry entry in SegmentationTranscriptionDictionary)
             {
-                TranscryptionSegmentationDictionary.Add(entry.Key.ToString(), entry.Value.ToString());
+                TranscriptionSegmentationDictionary.Add(entry.Key.ToString(), entry.Value.ToString());
             }
 
         }
-        private string SegmentationToTranscryption(string label)
+        private string SegmentationToTranscription(string label)
         {
-            return SegmentationTranscryptionDictionary[label];
+            return SegmentationTranscriptionDictionary[label];
         }
-        private string TranscryptionToSegmentation(string label)
+        private string TranscriptionToSegmentation(string label)
         {
-            return TranscryptionSegmentationDictionary[label];
+            return TranscriptionSegmentationDictionary[label];
         }
     }
     

@@ -48,7 +48,7 @@ namespace AnnotationPro.Shared
         /// DoubleBuffered is a protected Control property, so it can only be set from outside
         /// through reflection with NonPublic binding flags.
         /// </summary>
-        public static void EnableDubleBuffering(object target)
+        public static void EnableDoubleBuffering(object target)
         {
             object doubleBuffered =
             target.GetType().InvokeMember("DoubleBuffered",
@@ -174,7 +174,7 @@ namespace AnnotationPro.Shared
             }
             string[] elements = pathname.Substring(rootname.Length).Split(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
             // Index of the last element, which is the file name and is always kept.
-            int pieceLength = elements.Length - 1;
+            int lastIndex = elements.Length - 1;
             if (elements.Length == 1)
             {
                 if (elements[0].Length > 5)
@@ -190,13 +190,13 @@ namespace AnnotationPro.Shared
                 }
                 return pathname;
             }
-            else if (rootname.Length + 4 + elements[pieceLength].Length > maxLength)
+            else if (rootname.Length + 4 + elements[lastIndex].Length > maxLength)
             {
                 rootname += "...\\";
-                int len = elements[pieceLength].Length;
+                int len = elements[lastIndex].Length;
                 if (len < 6)
                 {
-                    return rootname + elements[pieceLength];
+                    return rootname + elements[lastIndex];
                 }
                 if (rootname.Length + 6 >= maxLength)
                 {
@@ -206,7 +206,7 @@ namespace AnnotationPro.Shared
                 {
                     len = maxLength - rootname.Length - 3;
                 }
-                return rootname + elements[pieceLength].Substring(0, len) + "...";
+                return rootname + elements[lastIndex].Substring(0, len) + "...";
             }
             else if (elements.Length == 2)
             {
@@ -218,7 +218,7 @@ namespace AnnotationPro.Shared
             int longest = 0;
             int longestIndex = 0;
 
-            for (int i = 0; i < pieceLength; i++)
+            for (int i = 0; i < lastIndex; i++)
             {
                 if (elements[i].Length > longest)
                 {
@@ -241,12 +241,12 @@ namespace AnnotationPro.Shared
                 {
                     break;
                 }
-                if (endIndex < pieceLength)
+                if (endIndex < lastIndex)
                 {
                     totalLength -= elements[++endIndex].Length - 1;
                 }
                 // Stops once nothing is left to fold, even if the result is still too long.
-                if (longestIndex == 0 && endIndex == pieceLength)
+                if (longestIndex == 0 && endIndex == lastIndex)
                 {
                     break;
                 }
@@ -256,11 +256,11 @@ namespace AnnotationPro.Shared
                 rootname += elements[i] + "\\";
             }
             rootname += "...\\";
-            for (int i = endIndex; i < pieceLength; i++)
+            for (int i = endIndex; i < lastIndex; i++)
             {
                 rootname += elements[i] + "\\";
             }
-            return rootname + elements[pieceLength];
+            return rootname + elements[lastIndex];
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace AnnotationPro.Shared
             _ = MessageBox.Show(text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
-        public static void PermissionDanied()
+        public static void PermissionDenied()
         {
             Info("You have no permission to do this.");
         }

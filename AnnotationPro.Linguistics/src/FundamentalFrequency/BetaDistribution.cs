@@ -227,9 +227,7 @@ namespace AnnotationPro.Linguistics.FundamentalFrequency
 
             double pow2Ln = x == 1d ? (b == 1 ? 0d : Double.NegativeInfinity) : (b - 1) * Math.Log(1d - x);
 
-            double valueLn = pow1Ln;
-
-            return normLn + valueLn + pow2Ln;
+            return normLn + pow1Ln + pow2Ln;
         }
 
         /// <summary>

@@ -141,7 +141,7 @@ namespace AnnotationPro.Linguistics.FundamentalFrequency
         private void ProbabilisticThreshold(double[] values, double threshold)
         {
             int minTau = -1;
-            bool isUnvoiced = false;
+            bool isPitched = false;
 
             int tau;
             double minVal = 100;
@@ -171,13 +171,11 @@ namespace AnnotationPro.Linguistics.FundamentalFrequency
             }
             else
             {
-                // Despite its name, this flag is true when a value fell below the threshold, and
-                // it is what marks the candidate as pitched.
-                isUnvoiced = true;
+                isPitched = true;
             }
 
             double valueToAdd =
-                    (isUnvoiced ? 1f : P_ALPHA) * betaDistribution.Density(BETA_DISTRIBUTION_A, BETA_DISTRIBUTION_B, threshold);
+                    (isPitched ? 1f : P_ALPHA) * betaDistribution.Density(BETA_DISTRIBUTION_A, BETA_DISTRIBUTION_B, threshold);
 
             if (!candidates.ContainsKey(tau))
             {
@@ -187,7 +185,7 @@ namespace AnnotationPro.Linguistics.FundamentalFrequency
             candidates[tau].ValuesToAdd.Add(valueToAdd);
             candidates[tau].ProbabilitiesSum += valueToAdd;
 
-            if (isUnvoiced)
+            if (isPitched)
             {
                 candidates[tau].IsPitched = true;
             }
