@@ -523,17 +523,16 @@ namespace AnnotationPro.Presentation
                 return;
             
             Annotation annotation = Synchronizer.DataServer.Annotation;
-            // The left neighbour is stored in nextSegment; apart from the direction, this method
-            // mirrors GoNextSegment.
-            SegmentObject nextSegment = annotation.Layers.FindLeftNeighbour(segment);
-            if (nextSegment == null) 
+            // Apart from the direction, this method mirrors GoNextSegment.
+            SegmentObject previousSegment = annotation.Layers.FindLeftNeighbour(segment);
+            if (previousSegment == null) 
                 return;
 
             annotation.Layers.ClearSelection(false, true);
-            nextSegment.IsSelected = true;
+            previousSegment.IsSelected = true;
 
             if (withSelection || AutoSelection)
-                Synchronizer.SetSelection(this, nextSegment.Start, nextSegment.End);
+                Synchronizer.SetSelection(this, previousSegment.Start, previousSegment.End);
 
             Synchronizer.DataServer.Annotation.SendSelectionChanged(this, new SelectionChangedEventArgs());
         }
@@ -588,8 +587,7 @@ namespace AnnotationPro.Presentation
             // recording needs no extra click.
             if (!Synchronizer.DataServer.Audio.IsRecording)
             {
-                bool tmp = Utils.Question("You can't undone recording operation. Are you sure?");
-                if (!tmp) return;
+                if (!Utils.Question("You can't undone recording operation. Are you sure?")) return;
             }
             
             Synchronizer.RecordStop();
@@ -653,8 +651,8 @@ namespace AnnotationPro.Presentation
             // pointing to the same place.
             if (updateAnnotation && Synchronizer.RememberOpenAudioFiles)
             {
-                AudioFileObject tmpAudioFile = annotation.InsertAudioFile(waveFilePath, Options.Instance.ExternalAudioFiles);
-                waveFilePath = annotation.AudioFileToPath(tmpAudioFile);
+                AudioFileObject insertedAudioFile = annotation.InsertAudioFile(waveFilePath, Options.Instance.ExternalAudioFiles);
+                waveFilePath = annotation.AudioFileToPath(insertedAudioFile);
             }
             // A failed open is reported and the audio is closed, but the method still goes on to
             // the samplerate check and restores the cursor.
@@ -781,15 +779,15 @@ namespace AnnotationPro.Presentation
                         Utils.Info("There is an audio information in annotation, but Annotation Pro can't find audio file on disk.");
 
                     // Create a new 30 sec audio
-                    SegmentObject segment = annotation.FindLeftMostSegment();
-                    SegmentObject segment2 = annotation.FindRightMostSegment();
+                    SegmentObject leftMostSegment = annotation.FindLeftMostSegment();
+                    SegmentObject rightMostSegment = annotation.FindRightMostSegment();
                     // With no segments at all, the blank audio defaults to 30 seconds; otherwise
                     // its length in seconds is derived from the segment bounds divided by the
                     // samplerate.
-                    if (segment == null)
+                    if (leftMostSegment == null)
                         audio.New(30, annotation.Samplerate);
                     else
-                        audio.New((int)(segment2.End / annotation.Samplerate + segment.Start / annotation.Samplerate), annotation.Samplerate);
+                        audio.New((int)(rightMostSegment.End / annotation.Samplerate + leftMostSegment.Start / annotation.Samplerate), annotation.Samplerate);
                 }
             }
 

@@ -768,7 +768,7 @@ namespace AnnotationPro.Presentation
             this.buttonAutoEditMode.Name = "buttonAutoEditMode";
             this.buttonAutoEditMode.Size = new System.Drawing.Size(29, 24);
             this.buttonAutoEditMode.Text = "Auto Edit Mode";
-            this.buttonAutoEditMode.Click += new System.EventHandler(this.buttonQuickEditMode_Click);
+            this.buttonAutoEditMode.Click += new System.EventHandler(this.buttonAutoEditMode_Click);
             // 
             // buttonCursorFollowEdit
             // 

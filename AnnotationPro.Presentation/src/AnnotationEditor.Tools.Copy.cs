@@ -228,7 +228,7 @@ namespace AnnotationPro.Presentation
 			this.Synchronizer.AutoSelection = this.buttonAutoSelection.Checked;
 		}
 
-		private void buttonQuickEditMode_Click(object sender, System.EventArgs e)
+		private void buttonAutoEditMode_Click(object sender, System.EventArgs e)
 		{
 			this.Synchronizer.AutoEditMode = this.buttonAutoEditMode.Checked;
 		}

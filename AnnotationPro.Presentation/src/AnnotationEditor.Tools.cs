@@ -77,14 +77,14 @@ namespace AnnotationPro.Presentation
                 }
 
                 int segmentNo = 1;
-                string noZeros = "0000";
+                string padding = "0000";
                 // The padding width depends on the whole layer's segment count, even when only a
                 // selection is exported. With 9 segments the first file is "0001_…". With 10001
                 // segments it is "000001_…". The format sets a minimum width, so numbers longer
                 // than the padding are still written in full.
                 if (layer.Segments.Count > 10000)
                 {
-                    noZeros = "000000";
+                    padding = "000000";
                 }
 
                 foreach (SegmentObject segment in targetCollection)
@@ -99,7 +99,7 @@ namespace AnnotationPro.Presentation
 
                     // The running number keeps file names distinct even when two segments share a
                     // label or their labels become the same after illegal characters are removed.
-                    string outputFileName = segmentNo.ToString(noZeros) + "_" + Utils.RemoveFileNameIllegalChars(Transcription);
+                    string outputFileName = segmentNo.ToString(padding) + "_" + Utils.RemoveFileNameIllegalChars(Transcription);
 
                     string outputAntFile = Path.Combine(outputDir, outputFileName + ".ant");
 
@@ -330,7 +330,7 @@ namespace AnnotationPro.Presentation
             Synchronizer.AutoSelection = buttonAutoSelection.Checked;
         }
 
-        private void buttonQuickEditMode_Click(object sender, EventArgs e)
+        private void buttonAutoEditMode_Click(object sender, EventArgs e)
         {
             Synchronizer.AutoEditMode = buttonAutoEditMode.Checked;
         }
@@ -824,8 +824,7 @@ namespace AnnotationPro.Presentation
                 SegmentObject firstSegment = layerList[0].Segments[0], lastSegment = layerList[1].Segments[layerList[1].Segments.Count - 1];
                 if (firstSegment != null && lastSegment != null)
                 {
-                    var l = this.AnnotationLayers.AddNewLayer();
-                    LayerObject layer = l;
+                    LayerObject layer = this.AnnotationLayers.AddNewLayer();
                     SegmentObject segment = new SegmentObject();
                     segment.Start = firstSegment.Start;
                     segment.End = lastSegment.End;

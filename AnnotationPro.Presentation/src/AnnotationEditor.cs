@@ -858,18 +858,18 @@ namespace AnnotationPro.Presentation
             int height = waveformLocation.Y + waveform1.Height - spectrogramLocation.Y;
             // The capture is one pixel wider and taller than the measured area, so 800 x 350
             // becomes an 801 x 351 bitmap.
-            Rectangle screenshootBounds = new Rectangle(spectrogramLocation.X, spectrogramLocation.Y, width + 1, height + 1);
+            Rectangle screenshotBounds = new Rectangle(spectrogramLocation.X, spectrogramLocation.Y, width + 1, height + 1);
 
             // create a bitmap and draw the screen capture into it
-            using (var bmp = new Bitmap(screenshootBounds.Width, screenshootBounds.Height))
+            using (var bmp = new Bitmap(screenshotBounds.Width, screenshotBounds.Height))
             {
                 using (var g = Graphics.FromImage(bmp))
                 {
-                    g.CopyFromScreen(new Point(screenshootBounds.Left, screenshootBounds.Top), Point.Empty, screenshootBounds.Size);
+                    g.CopyFromScreen(new Point(screenshotBounds.Left, screenshotBounds.Top), Point.Empty, screenshotBounds.Size);
 
                     // This overwrites the leftmost captured pixel column with ControlLight over
                     // the full bitmap height.
-                    g.DrawLine(SystemPens.ControlLight, 0, 0, 0, screenshootBounds.Height);
+                    g.DrawLine(SystemPens.ControlLight, 0, 0, 0, screenshotBounds.Height);
                 }
 
                 // use the .Net framework to upload the bitmap to the clipboard! It gets a copy

@@ -45,7 +45,7 @@ namespace AnnotationPro.Presentation
         private bool wasMouseDown;
         private int mouseDownX;
         private bool isDraggingRuller;
-        private float draggingRullerOffset;
+        private float grabbedRulerSample;
         private bool isDraggingSelection;
         private float selectionAnchor;
         private LayerObject draggingLayer;
@@ -1235,7 +1235,7 @@ namespace AnnotationPro.Presentation
             if (IsMouseOverRuller)
             {
                 isDraggingRuller = true;
-                draggingRullerOffset = ScreenXToLogic(e.X);
+                grabbedRulerSample = ScreenXToLogic(e.X);
                 return;
             }
 
@@ -1346,7 +1346,7 @@ namespace AnnotationPro.Presentation
             if (isDraggingRuller)
             {
                 // The sample grabbed stays under the pointer.
-                StartViewPosition = draggingRullerOffset - e.X / ZoomFactorX;
+                StartViewPosition = grabbedRulerSample - e.X / ZoomFactorX;
             }
             else if (draggingLayer != null)
             {

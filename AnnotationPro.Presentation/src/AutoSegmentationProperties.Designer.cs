@@ -416,7 +416,7 @@ namespace AnnotationPro.Presentation
             buttonStop.TabIndex = 5;
             buttonStop.Text = "Stop";
             buttonStop.UseVisualStyleBackColor = true;
-            buttonStop.Click += buttonCancel_Click;
+            buttonStop.Click += buttonStop_Click;
             // 
             // groupOutput
             // 

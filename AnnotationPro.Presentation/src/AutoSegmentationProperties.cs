@@ -476,7 +476,7 @@ namespace AnnotationPro.Presentation
          Process.Start(Path.Combine(Utils.SegmentationModulesPath, "Example Module"));
       }
 
-      private void buttonCancel_Click(object sender, EventArgs e)
+      private void buttonStop_Click(object sender, EventArgs e)
       {
          // Stop is disabled at once so it cannot be pressed again until the next run enables it.
          // Cancel only requests a stop; the run ends when the segmentation observes the token.

@@ -153,20 +153,20 @@ namespace AnnotationPro.Presentation
 
 			foreach (string line in lines)
 			{
-				string[] p = line.Split('\t');
+				string[] fields = line.Split('\t');
 
 				// Each line must be tab-separated start, duration and label, with times in
 				// seconds. Parsing uses the current culture, and a line with fewer than three
 				// fields throws.
-				var i = new { start = float.Parse(p[0].Trim()), duration = float.Parse(p[1].Trim()), label = p[2] };
+				var row = new { start = float.Parse(fields[0].Trim()), duration = float.Parse(fields[1].Trim()), label = fields[2] };
 
-				SegmentObject s = new SegmentObject();
+				SegmentObject segment = new SegmentObject();
 				// Seconds become sample positions: start 1.5 at 16000 Hz gives 24000.
-				s.Start = i.start * samplerate;
-				s.Duration = i.duration * samplerate;
-				s.Label = i.label;
+				segment.Start = row.start * samplerate;
+				segment.Duration = row.duration * samplerate;
+				segment.Label = row.label;
 
-				result.Add(s);
+				result.Add(segment);
 			}
 
 			return result;

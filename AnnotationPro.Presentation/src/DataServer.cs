@@ -422,17 +422,17 @@ namespace AnnotationPro.Presentation
                 // The title is empty until both Annotation and Audio are set. Synchronizer and
                 // Video must also be non-null here, or this getter throws.
                 if (Annotation == null || Audio == null) return string.Empty;
-                string ann = "New annotation";
+                string annotationName = "New annotation";
                 // FilePath is compared with string.Empty only, so a null path reaches
                 // Path.GetFileName, which returns null, leaving the title part blank.
                 if (Annotation.FilePath != string.Empty)
                 {
-                    ann = Path.GetFileName(Annotation.FilePath);
+                    annotationName = Path.GetFileName(Annotation.FilePath);
                 }
-                string newAnn = "";
-                if (Annotation.IsModified) newAnn = "*";
+                string annotationModifiedMark = "";
+                if (Annotation.IsModified) annotationModifiedMark = "*";
 
-                string audio = "New audio";
+                string audioName = "New audio";
                 
                 // With RememberOpenAudioFiles set, the name comes from the annotation's current
                 // audio file entry rather than from Audio.FilePath.
@@ -442,24 +442,24 @@ namespace AnnotationPro.Presentation
                     var currentAudiofile = annotation.AudioFiles.CurrentAudioFile;
                     if (currentAudiofile != null)
                     {
-                        audio = currentAudiofile.ToString();
+                        audioName = currentAudiofile.ToString();
                     }
                 }
                 else
                 {
                     if (Audio.FilePath != string.Empty)
                     {
-                        audio = Path.GetFileName(Audio.FilePath);
+                        audioName = Path.GetFileName(Audio.FilePath);
                     }
                 }
 
-                string newAudio = "";
-                if (Audio.IsModified) newAudio = "*";
+                string audioModifiedMark = "";
+                if (Audio.IsModified) audioModifiedMark = "*";
 
-                string video = "";
+                string videoPart = "";
                 if (!string.IsNullOrEmpty(Video.FilePath))
                 {
-                    video = "| " + Path.GetFileName(Video.FilePath);
+                    videoPart = "| " + Path.GetFileName(Video.FilePath);
                 }
 
                 string appVersion = Application.ProductVersion;
@@ -478,12 +478,10 @@ namespace AnnotationPro.Presentation
                 {
                 }
 
-                // Example: "a.ant* | b.wav *  | Annotation Pro 1.0". The spaces around newAudio
-                // and video stay even when those parts are empty, so the title can contain double
-                // spaces.
-                var titleText = ann + newAnn + " | " + audio + " " + newAudio + " " + video + " | Annotation Pro " + appVersion;
-
-                return titleText;
+                // Example: "a.ant* | b.wav *  | Annotation Pro 1.0". The spaces around
+                // audioModifiedMark and videoPart stay even when those parts are empty, so the title
+                // can contain double spaces.
+                return annotationName + annotationModifiedMark + " | " + audioName + " " + audioModifiedMark + " " + videoPart + " | Annotation Pro " + appVersion;
             }
         }
 
@@ -517,19 +515,17 @@ namespace AnnotationPro.Presentation
 
             // change audio file extension to video file extension
             var audioDirectory = Path.GetDirectoryName(audioFilePath);
-            var pathWithoutExtension = Path.GetFileNameWithoutExtension(audioFilePath);
+            var fileNameWithoutExtension = Path.GetFileNameWithoutExtension(audioFilePath);
 
             // Only files in the audio file's own folder that share its base name are searched,
             // e.g. "take1.wav" matches "take1.mp4" but not "take1_cam.mp4". GetFiles returns them
             // in no guaranteed order, so when several video formats exist the one chosen is not
             // fixed by the order of AvailableVideoFormats.
-            var availableFiles = Directory.GetFiles(audioDirectory, $"{pathWithoutExtension}.*");
+            var availableFiles = Directory.GetFiles(audioDirectory, $"{fileNameWithoutExtension}.*");
 
             // The extension test is case-sensitive, since List.Contains uses ordinal string
             // equality, so "take1.MP4" is not matched. Returns null when nothing matches.
-            var videoFile = availableFiles.FirstOrDefault(f => AvailableVideoFormats.Contains(Path.GetExtension(f)));
-
-            return videoFile;
+            return availableFiles.FirstOrDefault(f => AvailableVideoFormats.Contains(Path.GetExtension(f)));
         }
         #endregion
 

@@ -229,10 +229,8 @@ namespace AnnotationPro.Presentation
                 return;
             }
 
-            SegmentCollection segments = layer.Segments;
 
-
-            foreach (SegmentObject segment in segments)
+            foreach (SegmentObject segment in layer.Segments)
             {
                 double offsetSeconds = GetOffsetInSeconds();
                 float offsetSamples = GetOffsetInSamples();

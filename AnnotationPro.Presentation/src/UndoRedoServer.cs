@@ -90,7 +90,7 @@ namespace AnnotationPro.Presentation
             // stored entry, which keeps it reusable for later undo and redo.
             this.Synchronizer.DataServer.Annotation.Layers = this.stack[this.currentIndex].Copy(true, true);
             if (this.AnnotationModified != null)
-                this.AnnotationModified((object)this, new EventArgs());
+                this.AnnotationModified(this, new EventArgs());
         }
 
         #region Properties

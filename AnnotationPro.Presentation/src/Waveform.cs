@@ -352,7 +352,7 @@ namespace AnnotationPro.Presentation
                 }
                 else
                 {
-                    return (int)this.Synchronizer.DataServer.Audio.SamplesCount;
+                    return this.Synchronizer.DataServer.Audio.SamplesCount;
                 }
             }
         }
@@ -427,28 +427,28 @@ namespace AnnotationPro.Presentation
                 // start would be -1305, so it becomes 0. With 661000 samples and the cursor at
                 // 660000, the right edge would pass the last sample, so the start becomes 661000 -
                 // 6610 = 654390.
-                float newPosition = CursorPosition - VisibleSamplesCount / 2;
-                float newPos2 = CursorPosition + VisibleSamplesCount / 2;
-                if (newPosition < 0f)
+                float newStartPosition = CursorPosition - VisibleSamplesCount / 2;
+                float newEndPosition = CursorPosition + VisibleSamplesCount / 2;
+                if (newStartPosition < 0f)
                 {
                     StartViewPosition = 0f;
                 }
-                else if (newPos2 > (SamplesCount - 1))
+                else if (newEndPosition > (SamplesCount - 1))
                 {
-                    newPosition = SamplesCount - VisibleSamplesCount;
+                    newStartPosition = SamplesCount - VisibleSamplesCount;
                     // The file is shorter than one screen, so the view starts at 0.
-                    if (newPosition < 0f)
+                    if (newStartPosition < 0f)
                     {
                         StartViewPosition = 0f;
                     }
                     else
                     {
-                        StartViewPosition = newPosition;
+                        StartViewPosition = newStartPosition;
                     }
                 }
                 else
                 {
-                    StartViewPosition = newPosition;
+                    StartViewPosition = newStartPosition;
                 }
             }
             Invalidate();
@@ -749,7 +749,7 @@ namespace AnnotationPro.Presentation
                     }
                     if (logicPos > SamplesCount - 1)
                     {
-                        logicPos = (int)SamplesCount;
+                        logicPos = SamplesCount;
                     }
                     prevValue = GetValue(logicPos);
                     if (prevValue > maxValue)
@@ -1082,7 +1082,7 @@ namespace AnnotationPro.Presentation
                 return;
             }
 
-            Brush brushWhite = new SolidBrush(Color.FromArgb(64, Color.Blue));
+            Brush selectionBrush = new SolidBrush(Color.FromArgb(64, Color.Blue));
             Brush brushDrawMarks = new SolidBrush(Color.FromArgb(64, WaveformColor));
             Pen pen = new Pen(Color.FromArgb(64, WaveformColor));
 
@@ -1094,7 +1094,7 @@ namespace AnnotationPro.Presentation
                 screenSelectionEnd = LogicXToScreen(synchronizer.SelectionEnd);
 
             // highlight selection
-            g.FillRectangle(brushWhite, screenSelectionStart, 0, screenWidth, Height);
+            g.FillRectangle(selectionBrush, screenSelectionStart, 0, screenWidth, Height);
 
             // The arrowheads sit 5 to 7 px inside each edge. Below about 10 px they would overlap,
             // so narrow selections get the highlight only.
@@ -1116,7 +1116,7 @@ namespace AnnotationPro.Presentation
                    (float)(screenSelectionStart + screenWidth / 2 + 3 - size.Width / 2), Height - 30);
             }
 
-            brushWhite.Dispose();
+            selectionBrush.Dispose();
             pen.Dispose();
             brushDrawMarks.Dispose();
         }
@@ -1149,12 +1149,12 @@ namespace AnnotationPro.Presentation
                 }
                 int miliseconds = Synchronizer.SamplesToMiliseconds(logicPosition);
                 int value = GetValue(logicPosition);
-                double vldB = Synchronizer.AudioValueToDecibels(value);
+                double decibels = Synchronizer.AudioValueToDecibels(value);
                 // Samples per pixel, the inverse of ZoomFactorX. For example, a zoom of 0.01 shows
                 // "SPP(100)".
                 double spp = 1 / ZoomFactorX;
                 string information = Synchronizer.MilisecondsToString(miliseconds) + " (" + logicPosition.ToString()
-                   + " samples) : " + vldB.ToString("0") + " dB | SPP(" + spp.ToString("0") + ")";
+                   + " samples) : " + decibels.ToString("0") + " dB | SPP(" + spp.ToString("0") + ")";
                 SizeF size = g.MeasureString(information, SystemFonts.CaptionFont);
                 g.DrawString(information, SystemFonts.SmallCaptionFont, brushDrawMarks,
                    (float)(1), (float)(g.VisibleClipBounds.Height - size.Height - 1));
@@ -1169,14 +1169,14 @@ namespace AnnotationPro.Presentation
                 return;
             }
 
-            Color backgroundColor = RullerBackColor;
+            Color rulerColor = RullerBackColor;
             // The ruler turns inactive-coloured when focus leaves. For this reason Waveform_Leave
             // repaints.
             if (Focused == false)
             {
-                backgroundColor = RullerBackColorInactive;
+                rulerColor = RullerBackColorInactive;
             }
-            Brush brush = new SolidBrush(backgroundColor);
+            Brush brush = new SolidBrush(rulerColor);
 
             Rectangle rullerRectangle = new Rectangle(0, 0, ClientRectangle.Width,
                                                       ScreenRullerHeight - 1);
@@ -1529,7 +1529,6 @@ namespace AnnotationPro.Presentation
             {
                 if (isDraggingViewWindowStart)
                 {
-                    float endpos = Synchronizer.EndViewPosition;
                     double prevViewWindowStart = Synchronizer.StartViewPosition;
                     double logicX = ScreenXToLogic(e.X);
                     // The right end stays fixed. The new width is the old width plus the distance

@@ -24,7 +24,7 @@ namespace AnnotationPro.Presentation
             // flicker when LoadData clears and refills the list.
             typeof(ListView).InvokeMember("DoubleBuffered", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.SetProperty, null, listView1, new object[] { true });
 
-            // At this point annotationEditor is still null, so DaniedInSession returns true and
+            // At this point annotationEditor is still null, so DeniedInSession returns true and
             // this call returns without touching workspaceItems or the list.
             New();
 
@@ -297,7 +297,7 @@ namespace AnnotationPro.Presentation
         /// on true, so with no editor, or during a session, adding, removing, creating and opening
         /// workspaces are all blocked.
         /// </summary>
-        private bool DaniedInSession()
+        private bool DeniedInSession()
         {
             if (annotationEditor == null)
                 return true;
@@ -306,8 +306,8 @@ namespace AnnotationPro.Presentation
             {
                 if (Options.Instance.OptionsPassword != string.Empty)
                 {
-                    Presentation.FormPassword password = new Presentation.FormPassword(Options.Instance.OptionsPassword);
-                    password.ShowDialog();
+                    Presentation.FormPassword passwordForm = new Presentation.FormPassword(Options.Instance.OptionsPassword);
+                    passwordForm.ShowDialog();
                     return true;
                 }
                 else
@@ -470,10 +470,10 @@ namespace AnnotationPro.Presentation
             }
 
             //group items
-            ListViewGroup cvGroup = listView1.SelectedItems[0].Group;
+            ListViewGroup selectedGroup = listView1.SelectedItems[0].Group;
             foreach (ListViewItem listItem in listView1.Items)
             {
-                if (listItem.Group == cvGroup)
+                if (listItem.Group == selectedGroup)
                 {
                     listItem.Group = this.listView1.Groups[Guid.Empty.ToString()];
 
@@ -483,11 +483,11 @@ namespace AnnotationPro.Presentation
                         workspaceItem.IdGroup = Guid.Empty;
                 }
             }
-            listView1.Groups.Remove(cvGroup);
+            listView1.Groups.Remove(selectedGroup);
 
 
             //item
-            WorkspaceGroupObject group = workspaceItems.Groups.GetById(Guid.Parse(cvGroup.Name));
+            WorkspaceGroupObject group = workspaceItems.Groups.GetById(Guid.Parse(selectedGroup.Name));
             if (group == null)
                 return;
 
@@ -538,10 +538,10 @@ namespace AnnotationPro.Presentation
 
                 if (this.AnnotationEditor.Synchronizer.DataServer.Annotation.FilePath != null)
                 {
-                    WorkspaceItemObject wsi = workspaceItems.GetByFilePath(this.AnnotationEditor.Synchronizer.DataServer.Annotation.FilePath);
-                    if (wsi != null)
+                    WorkspaceItemObject loadedItem = workspaceItems.GetByFilePath(this.AnnotationEditor.Synchronizer.DataServer.Annotation.FilePath);
+                    if (loadedItem != null)
                     {
-                        if (!wsi.Accepted)
+                        if (!loadedItem.Accepted)
                         {
                             Utils.Info("Accept current file before open new one.");
                             return;
@@ -621,8 +621,8 @@ namespace AnnotationPro.Presentation
             {
                 if (Options.Instance.OptionsPassword != string.Empty)
                 {
-                    Presentation.FormPassword password = new Presentation.FormPassword(Options.Instance.OptionsPassword);
-                    if (password.ShowDialog() != DialogResult.OK)
+                    Presentation.FormPassword passwordForm = new Presentation.FormPassword(Options.Instance.OptionsPassword);
+                    if (passwordForm.ShowDialog() != DialogResult.OK)
                         return;
                 }
             }
@@ -699,7 +699,7 @@ namespace AnnotationPro.Presentation
         #endregion
 
         #region Statistics and session management
-        private void buttonResetWorkspace_Click(object sender, EventArgs e)
+        private void clearStatisticsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ResetStatistics();
         }
@@ -723,7 +723,7 @@ namespace AnnotationPro.Presentation
         #region Workspace file operations
         public bool New()
         {
-            if (DaniedInSession())
+            if (DeniedInSession())
                 return false;
 
             if (!workspaceItems.New())
@@ -734,7 +734,7 @@ namespace AnnotationPro.Presentation
         }
         public bool Open(string fileName)
         {
-            if (DaniedInSession())
+            if (DeniedInSession())
                 return false;
 
             workspaceItems.Open(fileName);
@@ -743,7 +743,7 @@ namespace AnnotationPro.Presentation
         }
         public void Open()
         {
-            if (DaniedInSession())
+            if (DeniedInSession())
                 return;
 
             workspaceItems.Open();
@@ -764,8 +764,8 @@ namespace AnnotationPro.Presentation
                 return;
 
             //current annotation from workspace
-            WorkspaceItemObject currentAnnotation = workspaceItems.GetByFilePath(this.AnnotationEditor.Synchronizer.DataServer.Annotation.FilePath);
-            if (currentAnnotation != null)
+            WorkspaceItemObject currentItem = workspaceItems.GetByFilePath(this.AnnotationEditor.Synchronizer.DataServer.Annotation.FilePath);
+            if (currentItem != null)
             {
                 if (annotationEditor.IsAnnotationModified)
                     annotationEditor.SaveAnnotation();
@@ -785,7 +785,7 @@ namespace AnnotationPro.Presentation
         #region Files operations
         public void AddFiles()
         {
-            if (DaniedInSession())
+            if (DeniedInSession())
                 return;
 
             WorkspaceItemObject item = workspaceItems.AddFile();
@@ -801,7 +801,7 @@ namespace AnnotationPro.Presentation
 
         public void AddFile(string fileName)
         {
-            if (DaniedInSession())
+            if (DeniedInSession())
                 return;
 
             WorkspaceItemObject item = workspaceItems.AddFile(fileName);
@@ -816,7 +816,7 @@ namespace AnnotationPro.Presentation
 
         public void RemoveFiles()
         {
-            if (DaniedInSession())
+            if (DeniedInSession())
                 return;
 
             if (!Utils.Question("Are you sure you want to remove items from workspace?"))
@@ -852,8 +852,8 @@ namespace AnnotationPro.Presentation
             {
                 if (Options.Instance.OptionsPassword != string.Empty)
                 {
-                    Presentation.FormPassword password = new Presentation.FormPassword(Options.Instance.OptionsPassword);
-                    if (password.ShowDialog() != DialogResult.OK)
+                    Presentation.FormPassword passwordForm = new Presentation.FormPassword(Options.Instance.OptionsPassword);
+                    if (passwordForm.ShowDialog() != DialogResult.OK)
                         return;
                 }
             }
@@ -1049,9 +1049,9 @@ namespace AnnotationPro.Presentation
             string outBuffer = string.Empty;
             foreach (KeyValuePair<string, int> pair in labelCounts)
             {
-                string[] arr = pair.Key.Split('!');
-                if (arr.Length == 2)
-                    outBuffer += arr[0] + "\t" + arr[1] + "\t" + pair.Value.ToString() + Environment.NewLine;
+                string[] keyParts = pair.Key.Split('!');
+                if (keyParts.Length == 2)
+                    outBuffer += keyParts[0] + "\t" + keyParts[1] + "\t" + pair.Value.ToString() + Environment.NewLine;
             }
             File.WriteAllText(fileName, outBuffer, Encoding.UTF8);
 
@@ -1082,13 +1082,13 @@ namespace AnnotationPro.Presentation
             {
                 // The paths are copied into a list when the property is read, so later selection
                 // changes do not affect the result.
-                List<string> ls = new List<string>();
+                List<string> filePaths = new List<string>();
                 foreach (ListViewItem listItem in this.listView1.SelectedItems)
                 {
                     WorkspaceItemObject workspaceItem = workspaceItems.GetById((Guid)listItem.Tag);
-                    ls.Add(workspaceItem.FilePath);
+                    filePaths.Add(workspaceItem.FilePath);
                 }
-                return ls;
+                return filePaths;
             }
         }
         #endregion
@@ -1124,10 +1124,8 @@ namespace AnnotationPro.Presentation
         /// </summary>
         private void listView1_SizeChanged(object sender, EventArgs e)
         {
-            int width = listView1.ClientSize.Width;
             int otherColsWidth = listView1.Columns[1].Width + listView1.Columns[2].Width + listView1.Columns[3].Width + listView1.Columns[4].Width;
-            int nameWidth = width - otherColsWidth;
-            listView1.Columns[0].Width = nameWidth;
+            listView1.Columns[0].Width = listView1.ClientSize.Width - otherColsWidth;
         }
 
         private void listView1_Click(object sender, EventArgs e)
@@ -1430,7 +1428,7 @@ namespace AnnotationPro.Presentation
             this.clearStatisticsToolStripMenuItem.Name = "clearStatisticsToolStripMenuItem";
             this.clearStatisticsToolStripMenuItem.Size = new System.Drawing.Size(290, 22);
             this.clearStatisticsToolStripMenuItem.Text = "Clear Workspace Open, Edit, Listen Info...";
-            this.clearStatisticsToolStripMenuItem.Click += new System.EventHandler(this.buttonResetWorkspace_Click);
+            this.clearStatisticsToolStripMenuItem.Click += new System.EventHandler(this.clearStatisticsToolStripMenuItem_Click);
             // 
             // toolStripSeparator9
             // 
