@@ -793,8 +793,7 @@ namespace AnnotationPro.App
 
 			if (annotationEditor1.WorkspaceModeEnabled)
 			{
-				Boolean result = Utils.Question("Worskapace Mode enabled. Continue?");
-				if (result == false)
+				if (!Utils.Question("Worskapace Mode enabled. Continue?"))
 					return false;
 			}
 
@@ -921,8 +920,7 @@ namespace AnnotationPro.App
 
             if (annotationEditor1.WorkspaceModeEnabled)
             {
-                Boolean result = Utils.Question("Worskapace Mode enabled. Continue?");
-                if (result == false)
+                if (!Utils.Question("Worskapace Mode enabled. Continue?"))
                     return false;
             }
 
@@ -1228,8 +1226,7 @@ namespace AnnotationPro.App
 		{
 			// The folder of the program's assemblies, which plugins are compiled against; the
 			// process's executable is elsewhere when another host (a test runner) shows the window.
-			String applicationPath = Path.GetDirectoryName(typeof(FormApp).Assembly.Location);
-			return applicationPath;
+			return Path.GetDirectoryName(typeof(FormApp).Assembly.Location);
 		}
 
 		public void FindReplace()
@@ -1338,8 +1335,7 @@ namespace AnnotationPro.App
 		{
 			// The toolbar New resets the workspace first and starts a new document only if that
 			// succeeds. The File menu New leaves the workspace alone.
-			Boolean result = workspaceControl1.New();
-			if (result)
+			if (workspaceControl1.New())
 			{
 				New();
 			}
@@ -1692,7 +1688,7 @@ namespace AnnotationPro.App
 			annotationEditor1.AutoGroup();
 		}
 
-		private void buttonClearParametersInSegmet_Click(object sender, EventArgs e)
+		private void buttonClearParametersInSegments_Click(object sender, EventArgs e)
 		{
 			annotationEditor1.ClearParameters();
 		}
@@ -1792,12 +1788,12 @@ namespace AnnotationPro.App
 			annotationEditor1.Ungroup();
 		}
 
-		private void buttonShowSelectedSegments_Click(object sender, EventArgs e)
+		private void buttonZoomToSelectedSegments_Click(object sender, EventArgs e)
 		{
 			annotationEditor1.ZoomToSelectedSegments();
 		}
 
-		private void buttonShowAllSegments_Click(object sender, EventArgs e)
+		private void buttonZoomToAllSegments_Click(object sender, EventArgs e)
 		{
 			annotationEditor1.ZoomToAllSegments();
 		}
@@ -2977,7 +2973,7 @@ namespace AnnotationPro.App
 						| System.Windows.Forms.Keys.Space)));
 			this.buttonClearParametersInSegments.Size = new System.Drawing.Size(295, 22);
 			this.buttonClearParametersInSegments.Text = "Clear Parameters...";
-			this.buttonClearParametersInSegments.Click += new System.EventHandler(this.buttonClearParametersInSegmet_Click);
+			this.buttonClearParametersInSegments.Click += new System.EventHandler(this.buttonClearParametersInSegments_Click);
 			// 
 			// buttonFillPauses
 			// 
@@ -3369,7 +3365,7 @@ namespace AnnotationPro.App
 						| System.Windows.Forms.Keys.E)));
 			this.buttonZoomToAllSegments.Size = new System.Drawing.Size(266, 22);
 			this.buttonZoomToAllSegments.Text = "Zoom To All Segments";
-			this.buttonZoomToAllSegments.Click += new System.EventHandler(this.buttonShowAllSegments_Click);
+			this.buttonZoomToAllSegments.Click += new System.EventHandler(this.buttonZoomToAllSegments_Click);
 			// 
 			// buttonZoomToSelectedSegments
 			// 
@@ -3377,7 +3373,7 @@ namespace AnnotationPro.App
 			this.buttonZoomToSelectedSegments.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.E)));
 			this.buttonZoomToSelectedSegments.Size = new System.Drawing.Size(266, 22);
 			this.buttonZoomToSelectedSegments.Text = "Zoom To Selected Segments";
-			this.buttonZoomToSelectedSegments.Click += new System.EventHandler(this.buttonShowSelectedSegments_Click);
+			this.buttonZoomToSelectedSegments.Click += new System.EventHandler(this.buttonZoomToSelectedSegments_Click);
 			// 
 			// analysisToolStripMenuItem
 			// 

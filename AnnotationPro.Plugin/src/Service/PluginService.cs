@@ -55,8 +55,7 @@ namespace AnnotationPro.Plugin.Service
             List<PluginManagerItem> pluginManagerItems = new List<PluginManagerItem>();
             foreach (string pluginFile in Directory.GetFiles(Utils.PluginsPath, "*.cs", SearchOption.AllDirectories))
             {
-                PluginManagerItem plugin = ReadLocalPlugin(pluginFile);
-                pluginManagerItems.Add(plugin);
+                pluginManagerItems.Add(ReadLocalPlugin(pluginFile));
             }
             return pluginManagerItems;
         }

@@ -26,25 +26,21 @@ namespace AnnotationPro.Plugin.Service
             using (WebClient webClient = new WebClient())
             {
                 webClient.Encoding = Encoding.UTF8;
-                string content = webClient.DownloadString(url);
-                return content;
+                return webClient.DownloadString(url);
             }
         }
 
         public List<PluginManagerItem> GetAllPlugins()
         {
-            string content = LoadWebContent(PLUGINS_URL);
-
-            List<PluginManagerItem> pluginInfos = ParsePluginsInfoFromContent(content);
-            return pluginInfos;
+            return ParsePluginsInfoFromContent(LoadWebContent(PLUGINS_URL));
         }
 
         private List<PluginManagerItem> ParsePluginsInfoFromContent(string content)
         {
             List<PluginManagerItem> pluginInfos = new List<PluginManagerItem>();
-            var pluginTable = new HtmlParser().ParseDocument(content).QuerySelectorAll("figure.plugin-list table tr");
+            var pluginRows = new HtmlParser().ParseDocument(content).QuerySelectorAll("figure.plugin-list table tr");
             int index = 0;
-            foreach (IElement pluginRow in pluginTable)
+            foreach (IElement pluginRow in pluginRows)
             {
                 if (index == 0)
                 {
@@ -52,8 +48,7 @@ namespace AnnotationPro.Plugin.Service
                     index++;
                     continue;
                 }
-                PluginManagerItem pluginInfo = ParsePluginInfo(pluginRow);
-                pluginInfos.Add(pluginInfo);
+                pluginInfos.Add(ParsePluginInfo(pluginRow));
                 index++;
             }
             return pluginInfos;
