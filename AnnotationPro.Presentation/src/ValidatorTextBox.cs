@@ -167,8 +167,9 @@ namespace AnnotationPro.Presentation
                 Type == FormatType.Decimal)
             {
                 // This rewrites the control's own text: a dot becomes the current culture's decimal
-                // separator and stays that way on screen. Parsing then uses the current culture. The rewrite happens even when
-                // CheckCorrectFormat is false. A changed Text raises TextChanged.
+                // separator and stays that way on screen. Parsing then uses the current culture. The
+                // rewrite happens even when CheckCorrectFormat is false. A changed Text raises
+                // TextChanged.
                 textBox.Text = textBox.Text.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             }
 
