@@ -90,10 +90,7 @@ namespace AnnotationPro.Tests
 
         private Annotation Annotation => Editor.Synchronizer.DataServer.Annotation;
 
-        private ToolStripMenuItem Menu(string name) => Items(form.MainMenuStrip.Items).First(item => item.Name == name);
-
-        private static ToolStripMenuItem[] Items(ToolStripItemCollection items)
-            => items.OfType<ToolStripMenuItem>().SelectMany(item => new[] { item }.Concat(Items(item.DropDownItems))).ToArray();
+        private ToolStripMenuItem Menu(string name) => Items(form.MainMenuStrip.Items).OfType<ToolStripMenuItem>().First(item => item.Name == name);
 
         private T Child<T>(string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 

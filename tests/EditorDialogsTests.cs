@@ -92,17 +92,6 @@ namespace AnnotationPro.Tests
             Find<Button>(dialog, button).PerformClick();
         }
 
-        private static IEnumerable<ToolStripItem> Items(ToolStripItemCollection items)
-        {
-            foreach (ToolStripItem item in items)
-            {
-                yield return item;
-                if (item is ToolStripDropDownItem dropDown)
-                    foreach (ToolStripItem child in Items(dropDown.DropDownItems))
-                        yield return child;
-            }
-        }
-
         /// <summary>
         /// Clicks a toolbar button or menu item of the owner's tool strips.
         /// </summary>
