@@ -124,6 +124,8 @@ namespace AnnotationPro.Presentation
 				{
 					process.Kill();
 				}
+				// Without a timeout, this also waits until the last output lines are reported.
+				process.WaitForExit();
 			}
 
 			result = new SegmentCollection();
