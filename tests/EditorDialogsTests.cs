@@ -28,7 +28,9 @@ namespace AnnotationPro.Tests
         /// </summary>
         public EditorDialogsTests()
         {
-            form = new Form { ClientSize = new Size(1000, 700) };
+            // Placed at the screen's corner: Mono cascades new windows, and a window reaching past
+            // the screen's edge makes Xvfb refuse the audio screenshot's capture.
+            form = new Form { StartPosition = FormStartPosition.Manual, ClientSize = new Size(1000, 700) };
             editor = new AnnotationEditor { Dock = DockStyle.Fill };
             form.Controls.Add(editor);
             form.Show();
