@@ -118,7 +118,8 @@ namespace AnnotationPro.Tests
             [Fact]
         public void TimeGroupAnalysisAddsTheRawAndResultLayers()
         {
-            AddLayer("Words", (0, 4410, "a"), (4410, 8820, "b"), (13230, 4410, "c"), (44100, 4410, "d"), (48510, 4410, "e"));
+            // The 100-sample gap before "f" is 2 ms, under the pause that parts two groups.
+            AddLayer("Words", (0, 4410, "a"), (4410, 8820, "b"), (13230, 4410, "c"), (44100, 4410, "d"), (48510, 4410, "e"), (53020, 4410, "f"));
             int layers = LayerCount;
 
             editor.StatisticsTimeGroupAnalysis();
@@ -185,11 +186,15 @@ namespace AnnotationPro.Tests
 
             try
             {
-                editor.AutoSegmentation();
-                var form = Open<FormAutoSegmentation>();
-                Find<RadioButton>(form, "radioOperationSegmentate").PerformClick();
-                Find<ComboBox>(form, "comboSegmentationModule").SelectedItem = moduleName;
-                Find<Button>(form, "buttonStart").PerformClick();
+                // The module writes its times with a dot, whatever the program's culture.
+                InCulture("de-DE", () =>
+                {
+                    editor.AutoSegmentation();
+                    var form = Open<FormAutoSegmentation>();
+                    Find<RadioButton>(form, "radioOperationSegmentate").PerformClick();
+                    Find<ComboBox>(form, "comboSegmentationModule").SelectedItem = moduleName;
+                    Find<Button>(form, "buttonStart").PerformClick();
+                });
             }
             finally
             {

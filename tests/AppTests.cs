@@ -227,6 +227,16 @@ namespace AnnotationPro.Tests
 
             Assert.Equal(path, Annotation.FilePath);
             Assert.Equal("Saved layer", Annotation.Layers.Single().Name);
+
+            // A save that cannot write the file says so and leaves the annotation modified.
+            File.Delete(path);
+            Directory.CreateDirectory(path);
+            Annotation.IsModified = true;
+            bool told = false;
+            WhenDialogShows(dialog => { told = true; Press(dialog, "OK"); });
+            Menu("menuSave").PerformClick();
+            Assert.True(told);
+            Assert.True(Annotation.IsModified);
         }
 
         [Fact]

@@ -113,6 +113,11 @@ namespace AnnotationPro.Tests
                 audio.Stop();
                 Assert.False(audio.IsPlaying);
                 Assert.Equal(1600, cursor.Last());
+
+                // Opening another file stops the playback of the one it replaces.
+                audio.Play();
+                audio.Open(ToneFile(1));
+                Assert.False(audio.IsPlaying);
             });
             GC.Collect();
             GC.WaitForPendingFinalizers();

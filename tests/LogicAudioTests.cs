@@ -21,6 +21,9 @@ namespace AnnotationPro.Tests
             Assert.Equal((11, -11, -44), (audio.GetValue(0, 0), audio.GetValue(0, 1), audio.GetValue(3, 1)));
             Assert.True(audio.Save(PathOf("out.wav")));
             Assert.Equal(File.ReadAllBytes(source), File.ReadAllBytes(PathOf("out.wav")));
+            // 30 minutes into 16-bit stereo audio, the frame's bits pass the int range but its bytes do not.
+            audio.Wave.SetStreamPositionFromSample(30 * 60 * 44100);
+            Assert.Equal(30 * 60 * 44100 * 4, audio.Wave.StreamPosition);
         }
 
         [Fact]

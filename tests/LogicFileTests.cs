@@ -103,7 +103,36 @@ namespace AnnotationPro.Tests
             Assert.Equal(("hello", 100f, 250.5f, "noun", "pl"), (r.Label, r.Start, r.Duration, r.Feature, r.Language));
             Assert.Equal((b.VideoFiles[0].Id, 7), (r.IdVideoFile, r.VideoOffset));
             Assert.Equal(Guid.Empty, b.Layers[0].Segments[1].IdVideoFile);
+            // Any other extension is written and read as an .ant archive.
+            Assert.True(b.Save(PathOf("a.dat")));
             b.Close();
+            var c = new Annotation();
+            Assert.True(c.Open(PathOf("a.dat")));
+            Assert.Equal("hello", c.Layers[0].Segments[0].Label);
+            c.Close();
+        }
+
+        [Fact]
+        public void SubAnnotationHoldsTheRangeClippedAndLeavesTheAnnotationsAudioAsItWas()
+        {
+            string wav = WriteWav("voice.wav", 16000, 1, new short[] { 1 });
+            Annotation a = NewAnnotation(16000, ("Words", 100, 200, "a"), ("Words", 300, 400, "b"));
+            a.Author = "Ann";
+            a.InsertAudioFile(wav, true);
+            a.InsertVideoFile(PathOf("clip.avi"), 1);
+            a.Layers[0].Segments[0].IdVideoFile = a.VideoFiles[0].Id;
+
+            a.SaveSubAnnotation(PathOf("s.ant"), 200, 1000, true);
+            Assert.Equal(wav, a.AudioFileToPath(a.AudioFiles[0]));
+            a.Close();
+
+            var s = new Annotation();
+            Assert.True(s.Open(PathOf("s.ant")));
+            Assert.Equal(new[] { (0f, 100f), (100f, 500f) }, s.Layers[0].Segments.Select(x => (x.Start, x.End)));
+            Assert.Equal(Guid.Empty, s.Layers[0].Segments[0].IdVideoFile);
+            Assert.Equal(wav, s.AudioFileToPath(s.AudioFiles[0]));
+            Assert.Equal("Ann", s.Author);
+            s.Close();
         }
 
         [Fact]

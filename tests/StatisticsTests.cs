@@ -33,13 +33,13 @@ namespace AnnotationPro.Tests
         [Fact]
         public void TimeGroupRegressionOfKnownDurations()
         {
-            // Durations 0.1, 0.2, 0.3 s starting at 0, 0.1, 0.3 s, then a pause and a second group.
+            // At 1000 Hz, durations 0.1, 0.2, 0.3 s starting at 0, 0.1, 0.3 s, then a pause and a second group.
             var layer = new LayerObject();
             layer.Segments.Add(new SegmentObject(0, 100, "a"));
             layer.Segments.Add(new SegmentObject(100, 200, "b"));
             layer.Segments.Add(new SegmentObject(300, 300, "c"));
             layer.Segments.Add(new SegmentObject(1000, 100, "d"));
-            var groups = new Annotation().SplitByPauses(layer);
+            var groups = new Annotation { Samplerate = 1000 }.SplitByPauses(layer);
 
             SegmentObject result = new TimeGroupAnalysis().LinearRegression(groups[0], 1000);
 

@@ -465,11 +465,10 @@ namespace AnnotationPro.Logic
             FilePath = fileName;
             DataFolder = CreateDataFolder();
 
-            // Only .ant and .antx put annotation.xml into the new data folder. For any other
-            // extension, ReadXml looks for a file that was never created.
+            // Any extension but .antx is read as an .ant archive, as Save writes it.
             string extension = Path.GetExtension(FilePath).ToLower();
 
-            if (extension == ".ant")
+            if (extension != ".antx")
             {
                 if (!Decompress())
                     return false;
@@ -539,18 +538,23 @@ namespace AnnotationPro.Logic
                 dataSet.WriteXml(annotationFilePath);
             }
 
+            // Any extension but .antx is written as an .ant archive.
             string extension = Path.GetExtension(FilePath).ToLower();
-            if(extension == ".ant")
+            if(extension != ".antx")
             {
                 #region Save as .ant with level of compression
                 // Saveing in .ant format (compression)
-                this.Compress(Options.Instance.FileCompressionLevel);
+                if (!this.Compress(Options.Instance.FileCompressionLevel))
+                    return false;
                 #endregion
             }
             else if (extension == ".antx")
             {
                 if (IsPlainXmlFormat)
-                    SavePlainAnnotation();
+                {
+                    if (!SavePlainAnnotation())
+                        return false;
+                }
                 else
                 {
                     // Check embedded files
@@ -567,7 +571,8 @@ namespace AnnotationPro.Logic
                     {
                         if (Utils.QuestionWithCancel("If you save annotation as ANTX you loose information about the embedded files. Continue? "))
                         {
-                            SavePlainAnnotation();
+                            if (!SavePlainAnnotation())
+                                return false;
                             IsPlainXmlFormat = true;
                         }
                         else
@@ -575,7 +580,8 @@ namespace AnnotationPro.Logic
                     }
                     else
                     {
-                        SavePlainAnnotation();
+                        if (!SavePlainAnnotation())
+                            return false;
                         IsPlainXmlFormat = true;
                     }
                 }
@@ -833,15 +839,20 @@ namespace AnnotationPro.Logic
 
             #region Save as .ant with level of compression
             // Saveing in .ant format (compression)
+            // Any extension but .antx is written as an .ant archive.
             string extension = Path.GetExtension(FilePath).ToLower();
-            if (extension == ".ant")
+            if (extension != ".antx")
             {
-                Compress(Options.Instance.FileCompressionLevel);
+                if (!Compress(Options.Instance.FileCompressionLevel))
+                    return false;
             }
             else if (extension == ".antx")
             {
                 if (IsPlainXmlFormat)
-                    SavePlainAnnotation();
+                {
+                    if (!SavePlainAnnotation())
+                        return false;
+                }
                 else
                 {
                     // Check embedded files
@@ -858,7 +869,8 @@ namespace AnnotationPro.Logic
                     {
                         if (Utils.QuestionWithCancel("If you save annotation as ANTX you loose information about the embedded files. Continue? "))
                         {
-                            SavePlainAnnotation();
+                            if (!SavePlainAnnotation())
+                                return false;
                             IsPlainXmlFormat = true;
                         }
                         else
@@ -866,7 +878,8 @@ namespace AnnotationPro.Logic
                     }
                     else
                     {
-                        SavePlainAnnotation();
+                        if (!SavePlainAnnotation())
+                            return false;
                         IsPlainXmlFormat = true;
                     }
                 }
@@ -890,12 +903,16 @@ namespace AnnotationPro.Logic
             subAnnotation.New();
 
             // Copy data to sub-annotation
+            // The audio files are copied with absolute paths, as saving rewrites them relative to
+            // the sub-annotation's folder.
             if (withAudioFiles)
-                subAnnotation.AudioFiles = this.AudioFiles;
+                foreach (AudioFileObject audioFile in this.AudioFiles)
+                    subAnnotation.AudioFiles.Add(new AudioFileObject() { Id = audioFile.Id, Name = audioFile.Name, External = audioFile.External, Current = audioFile.Current, FileName = Utils.GetAbsolutePath(GetAnnotationFileFolder(), audioFile.FileName) });
             subAnnotation.Configuration = this.Configuration;
             subAnnotation.Settings = this.Settings;
             subAnnotation.InSessionMode = this.InSessionMode;
             subAnnotation.IsModified = this.IsModified;
+            subAnnotation.Author = this.Author;
             subAnnotation.LockExistingLayersInSession = this.LockExistingLayersInSession;
             subAnnotation.ProjectCollection = this.ProjectCollection;
             subAnnotation.ProjectCorpusOwner = this.ProjectCorpusOwner;
@@ -921,7 +938,10 @@ namespace AnnotationPro.Logic
                     SegmentObject newSegment = segment.Copy();
 
                     if (newSegment.Start < start)
+                    {
+                        newSegment.Duration -= start - newSegment.Start;
                         newSegment.Start = start;
+                    }
                     if (newSegment.End > end)
                         newSegment.End = end;
                     newSegment.Start -= start;
@@ -1283,10 +1303,9 @@ namespace AnnotationPro.Logic
 
 			foreach (SegmentObject segment in layer.Segments)
 			{
-				// A gap larger than 10 between consecutive segments starts a new group. The gap is
-				// compared in the same units as Start and End, and segments are taken in stored
-				// order.
-				if (previousSegment != null && (segment.Start - previousSegment.End) > (float)pauseThreshold)
+				// A gap longer than 10 ms between consecutive segments starts a new group. Segments are
+				// taken in stored order.
+				if (previousSegment != null && (segment.Start - previousSegment.End) > (float)pauseThreshold / 1000 * Samplerate)
 				{
 					if (segments.Count > 0)
 					{
@@ -1975,9 +1994,8 @@ namespace AnnotationPro.Logic
                 );
             }
 
-            // The Guid.Empty key maps segments without a video to a null row. A segment whose
-            // IdVideoFile is neither empty nor the Id of an entry in VideoFiles makes the lookup
-            // throw.
+            // The Guid.Empty key maps segments without a video to a null row, as does an IdVideoFile
+            // that is the Id of no entry in VideoFiles.
             Dictionary<Guid, AnnotationSystemDataSet.VideoFileRow> videoFilesDictionary = new Dictionary<Guid, AnnotationSystemDataSet.VideoFileRow>();
             videoFilesDictionary.Add(Guid.Empty, null);
 
@@ -2043,7 +2061,7 @@ namespace AnnotationPro.Logic
                         segment.IsMarker,
                         segment.Marker,
                         segment.RScript,
-                        videoFilesDictionary[segment.IdVideoFile],
+                        videoFilesDictionary.ContainsKey(segment.IdVideoFile) ? videoFilesDictionary[segment.IdVideoFile] : null,
                         segment.VideoOffset
                     );
                         
@@ -2128,8 +2146,9 @@ namespace AnnotationPro.Logic
                     zipFile.Close();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                AnnotationPro.Shared.Utils.Info(ex.Message);
                 return false;
             }
 
@@ -2150,7 +2169,7 @@ namespace AnnotationPro.Logic
                 if (!dataFolderFullPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
                     dataFolderFullPath += Path.DirectorySeparatorChar;
 
-                using (ZipInputStream zipFile = new ZipInputStream(File.Open(this.FilePath, FileMode.Open)))
+                using (ZipInputStream zipFile = new ZipInputStream(File.OpenRead(this.FilePath)))
                 {
                     ZipEntry entry;
                     while ((entry = zipFile.GetNextEntry()) != null)

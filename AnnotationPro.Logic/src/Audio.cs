@@ -295,6 +295,7 @@ namespace AnnotationPro.Logic
                     return false;
                 }
             }
+            if (IsPlaying == true) this.Stop();
             // Cleared before opening, so Modified fires even when nothing had changed.
             IsModified = false;
 

@@ -693,13 +693,13 @@ namespace AnnotationPro.Logic
             int channelIndex = 0;
             // Converts a frame index to a byte offset, e.g. frame 100 of 16-bit stereo is byte
             // 400.
-            streamPosition = ((sample * channels * bitsPerSample) / 8) + (channelIndex * (bitsPerSample) / 8);
+            streamPosition = (int)(((long)sample * channels * bitsPerSample) / 8) + (channelIndex * (bitsPerSample) / 8);
         }
 
         internal void SetCustomStopFromSample(int sample)
         {
             int channelIndex = 0;
-            streamCustomStop = ((sample * channels * bitsPerSample) / 8) + (channelIndex * (bitsPerSample) / 8);
+            streamCustomStop = (int)(((long)sample * channels * bitsPerSample) / 8) + (channelIndex * (bitsPerSample) / 8);
         }
 
         public int GetSampleFromStreamPosition()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -158,9 +159,8 @@ namespace AnnotationPro.Presentation
 				string[] fields = line.Split('\t');
 
 				// Each line must be tab-separated start, duration and label, with times in
-				// seconds. Parsing uses the current culture, and a line with fewer than three
-				// fields throws.
-				var row = new { start = float.Parse(fields[0].Trim()), duration = float.Parse(fields[1].Trim()), label = fields[2] };
+				// seconds written with a dot. A line with fewer than three fields throws.
+				var row = new { start = float.Parse(fields[0].Trim(), CultureInfo.InvariantCulture), duration = float.Parse(fields[1].Trim(), CultureInfo.InvariantCulture), label = fields[2] };
 
 				SegmentObject segment = new SegmentObject();
 				// Seconds become sample positions: start 1.5 at 16000 Hz gives 24000.
