@@ -473,7 +473,7 @@ namespace AnnotationPro.Logic
                 if (!Decompress())
                     return false;
             }
-            else if (extension == ".antx")
+            else
             {
                 if (!OpenPlainAnnotation())
                     return false;
@@ -548,7 +548,7 @@ namespace AnnotationPro.Logic
                     return false;
                 #endregion
             }
-            else if (extension == ".antx")
+            else
             {
                 if (IsPlainXmlFormat)
                 {
@@ -826,72 +826,9 @@ namespace AnnotationPro.Logic
             if (saveFile.ShowDialog() != DialogResult.OK)
                 return false;
 
-            this.FilePath = saveFile.FileName;
-
-            // Save to DataSet
-            using (AnnotationSystemDataSet dataSet = new AnnotationSystemDataSet())
-            {
-                SaveData(dataSet);
-                string annotationFilePath = Path.Combine(DataFolder, AnnotationFileName);
-                dataSet.WriteXml(annotationFilePath);
-            }
-
-
-            #region Save as .ant with level of compression
-            // Saveing in .ant format (compression)
-            // Any extension but .antx is written as an .ant archive.
-            string extension = Path.GetExtension(FilePath).ToLower();
-            if (extension != ".antx")
-            {
-                if (!Compress(Options.Instance.FileCompressionLevel))
-                    return false;
-            }
-            else if (extension == ".antx")
-            {
-                if (IsPlainXmlFormat)
-                {
-                    if (!SavePlainAnnotation())
-                        return false;
-                }
-                else
-                {
-                    // Check embedded files
-                    bool salvageWillBeRequired = false;
-                    foreach (AudioFileObject audioFile in this.AudioFiles)
-                    {
-                        if (!audioFile.External)
-                        {
-                            salvageWillBeRequired = true;
-                            break;
-                        }
-                    }
-                    if (salvageWillBeRequired)
-                    {
-                        if (Utils.QuestionWithCancel("If you save annotation as ANTX you loose information about the embedded files. Continue? "))
-                        {
-                            if (!SavePlainAnnotation())
-                                return false;
-                            IsPlainXmlFormat = true;
-                        }
-                        else
-                            return false;
-                    }
-                    else
-                    {
-                        if (!SavePlainAnnotation())
-                            return false;
-                        IsPlainXmlFormat = true;
-                    }
-                }
-            }
-
             #endregion
 
-            IsModified = false;
-
-            #endregion
-
-            return true;
+            return Save(saveFile.FileName);
         }
 
         /// <summary>
